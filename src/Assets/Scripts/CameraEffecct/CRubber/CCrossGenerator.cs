@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class CCrossGenerator : MonoBehaviour {
+
+    [SerializeField]
+    GameObject[] prefCross;
+
+	public GameObject generate (int index) {
+        return (GameObject)Instantiate(prefCross[index]);
+	}
+}

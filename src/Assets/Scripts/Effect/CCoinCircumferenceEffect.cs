@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class CCoinCircumferenceEffect : CCircumferenceEffect {
+	// Use this for initialization
+	void Start () {
+        base.Awake();
+        int combetween = UnityEngine.Random.Range(0, 2);
+        if (combetween == 0) { direction = 1; }
+        else if (combetween == 1) { direction = -1; } 
+        else { Debug.Log("error:CCoinCircumferenceEffect"); }
+
+        radius = 100;
+        scaleSpeed = 0.005f;
+        angleSpeed = 0.05f;
+        widthRatio = UnityEngine.Random.Range(0.1f, 1f);
+
+        base.Start();
+	}
+	
+}

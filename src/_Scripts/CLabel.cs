@@ -1,0 +1,38 @@
+using UnityEngine;
+
+//CLabelGenerator(CLabelGenerator.Method())で生成
+public class CLabel : MonoBehaviour {
+	private GameObject label;
+	private UILabel uiLabel;
+	//位置変更,
+	UILabel GetUILabel(){
+		if(uiLabel == null){
+			uiLabel = transform.Find("Camera/Anchor/Panel/Label").GetComponent<UILabel>();
+		}
+		return uiLabel;
+	}
+	
+	GameObject GetLabel(){
+		if(label == null){
+			label = transform.Find("Camera/Anchor/Panel/Label").gameObject;
+		}
+		return label;
+	}
+
+	public void SetText(string text){
+		GetUILabel().text = text;
+	}
+
+	public Vector3 position{
+		get{
+			return GetUILabel().transform.localPosition;
+		}
+		set{
+			GetUILabel().transform.localPosition = value;
+		}
+	}
+	//注意：小さい値にすると行が増えて UIPanelに収まらなくなる
+	public void SetFontSize(float fontsize){
+		GetLabel().transform.localScale = new Vector3 (fontsize,fontsize,1);
+	}
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+//GameController
+public class CItemSelect : MonoBehaviour {
+}

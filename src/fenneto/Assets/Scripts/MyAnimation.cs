@@ -1,0 +1,49 @@
+using UnityEngine;
+
+public class MyAnimation
+{
+		private byte _animNumX;
+		private byte _animNumY;
+		private byte _startX;
+		private byte _startY;
+		private bool _isStop;
+
+		public MyAnimation (byte startX, byte startY, byte animNumX, byte animNumY, bool isStop)
+		{
+				_startX = startX;
+				_startY = startY;
+				_animNumX = animNumX;
+				_animNumY = animNumY;
+				_isStop = isStop;
+		}
+
+		public byte animNumX { 
+				get {
+						return _animNumX;
+				}
+		}
+
+		public byte animNumY { 
+				get {
+						return _animNumY;
+				}
+		}
+	
+		public byte startX {
+				get {
+						return _startX;
+				}
+		}
+	
+		public byte startY {
+				get {
+						return _startY;
+				}
+		}
+
+		public bool isStop {
+				get {
+						return _isStop;
+				}
+		}
+}
