@@ -316,6 +316,7 @@ public class CTutorial2 : MonoBehaviour {
 		frame = 0;
 	}
     private void InitExplanation(){
+        explanation = (GameObject)Instantiate (prefExplanation);
     }
     private void RunExplanation(){
         if (!explanation) {

@@ -352,7 +352,16 @@ public class CButtonController : MonoBehaviour {
 		
 		public void SetNormalButton ()
 		{
-
+				if (itemButton != null) {
+						return;
+				}
+				itemButton = new GameObject[itemButtonNum];
+				for (int i = 0; i < itemButtonNum; i++) {
+						itemButton [i] = CreateButton (Vector3.zero, prefItemButton [i]);
+						itemButtonCImageButton [i] = itemButton [i].GetComponent<CImageButtonForRoot> ();
+						itemButtonCImageButton [i].SetFunctionName ("PressItem" + (i + 1) + "Button");
+						GenerateNumber (i);
+				}
 		}
 		
 		
@@ -489,6 +498,33 @@ public class CButtonController : MonoBehaviour {
 
 	#endregion
 
+
+	//アイテムボタン
+	private void PressItem1Button ()
+	{
+				PressItemButton (0);
+	}
+
+	private void PressItem2Button ()
+	{
+				PressItemButton (1);
+	}
+
+	private void PressItemButton (int i)
+	{
+				if (pressAbleFlg && CSaveData.data.itemNum [i] > 0) {
+						pressAbleFlg = false;
+						itemEffect.pressedButtonNum = (byte)i;
+						if (i == 0) {
+								itemController.UseItem1 ();
+						} else {
+								itemController.UseItem2 ();
+						}
+						itemEffect.StartEffect (itemButton [i]);
+						Destroy (numberField [i]);
+						GenerateNumber (i);
+				}
+	}
 
 	private void PressSoundButton ()
 	{

@@ -102,6 +102,8 @@ public class CShopGenerator : MonoBehaviour
 						shopFrame [i].GetComponent<CShopFrame> ().number = i;
 						shopFrame [i].GetComponent<CShopFrame> ().animTurnNum = i;
 						shopFrame [i].GetComponent<CShopFrame> ().pressedFlg = false;
+						shopFrame [i].active = true;
+						shopFrame [i].transform.FindChild ("purchaseButton").gameObject.active = true;
 						shopFrame [i].transform.GetChild (0).GetComponent<UIButtonMessage> ().enabled = true;
 				}
 		}

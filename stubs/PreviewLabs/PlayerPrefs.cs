@@ -1,0 +1,94 @@
+// Stand-in for PreviewLabs.PlayerPrefs: a key/value store kept in one text file, playerprefs.txt in GAME_DATA_DIR (else the working folder).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Text;
+
+namespace PreviewLabs
+{
+	public static class PlayerPrefs
+	{
+		private static Dictionary<string, string> _prefs;
+		private static Dictionary<string, string> prefs { get { return _prefs ?? (_prefs = Load()); } }
+
+		private static string folder {
+			get {
+				string dir = Environment.GetEnvironmentVariable("GAME_DATA_DIR");
+				return string.IsNullOrEmpty(dir) ? Directory.GetCurrentDirectory() : dir;
+			}
+		}
+		private static string path { get { return Path.Combine(folder, "playerprefs.txt"); } }
+
+		public static int GetInt(string key, int defaultValue = 0)
+		{
+			string s;
+			return prefs.TryGetValue(key, out s) ? int.Parse(s, CultureInfo.InvariantCulture) : defaultValue;
+		}
+		public static float GetFloat(string key, float defaultValue = 0f)
+		{
+			string s;
+			return prefs.TryGetValue(key, out s) ? float.Parse(s, CultureInfo.InvariantCulture) : defaultValue;
+		}
+		public static string GetString(string key, string defaultValue = "")
+		{
+			string s;
+			return prefs.TryGetValue(key, out s) ? s : defaultValue;
+		}
+		public static bool GetBool(string key, bool defaultValue = false)
+		{
+			string s;
+			return prefs.TryGetValue(key, out s) ? bool.Parse(s) : defaultValue;
+		}
+
+		public static void SetInt(string key, int value) { prefs[key] = value.ToString(CultureInfo.InvariantCulture); }
+		public static void SetFloat(string key, float value) { prefs[key] = value.ToString("R", CultureInfo.InvariantCulture); }
+		public static void SetString(string key, string value) { prefs[key] = value; }
+		public static void SetBool(string key, bool value) { prefs[key] = value.ToString(); }
+
+		public static void DeleteAll() { prefs.Clear(); }
+
+		// writes the store to the file
+		public static void Flush()
+		{
+			StringBuilder sb = new StringBuilder();
+			foreach (KeyValuePair<string, string> p in prefs)
+				sb.Append(Escape(p.Key)).Append('\t').Append(Escape(p.Value)).Append('\n');
+			Directory.CreateDirectory(folder);
+			File.WriteAllText(path, sb.ToString());
+		}
+
+		// drops the copy in memory: the next use reads the file again
+		public static void Reload() { _prefs = null; }
+
+		private static Dictionary<string, string> Load()
+		{
+			Dictionary<string, string> d = new Dictionary<string, string>();
+			if (!File.Exists(path)) return d;
+			foreach (string line in File.ReadAllLines(path)) {
+				int tab = line.IndexOf('\t');
+				if (tab >= 0) d[Unescape(line.Substring(0, tab))] = Unescape(line.Substring(tab + 1));
+			}
+			return d;
+		}
+
+		// backslash, tab and line breaks become \\, \t, \n, \r so that one entry is one line
+		private static string Escape(string s)
+		{
+			return s.Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\n", "\\n").Replace("\r", "\\r");
+		}
+		private static string Unescape(string s)
+		{
+			StringBuilder sb = new StringBuilder();
+			for (int i = 0; i < s.Length; i++) {
+				char c = s[i];
+				if (c == '\\' && i + 1 < s.Length) {
+					c = s[++i];
+					c = c == 't' ? '\t' : c == 'n' ? '\n' : c == 'r' ? '\r' : c;
+				}
+				sb.Append(c);
+			}
+			return sb.ToString();
+		}
+	}
+}
