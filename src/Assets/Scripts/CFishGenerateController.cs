@@ -78,7 +78,7 @@ public class CFishGenerateController : MonoBehaviour
 
 	void Update () 
 	{
-		if(progressController.nowState >= CProgressController.emigeState.LOADTEXTURE){
+		if(progressController.nowState >= progress.afterEnding){
 
 			if( startFlg == true ) {
 				startFlg = false;

@@ -425,7 +425,7 @@ public class CPlayer : MyMonoBehaviour {
 
 	public void SetPlayerSize()			//プレイヤーサイズを抽出して設定
 	{
-		transform.localScale = playerSizeTableReader.SizeList[CSaveData.data.evolutionState];
+		transform.localScale = (Vector3)playerSizeTableReader.SizeList[CSaveData.data.evolutionState];
 	}
 
 	public void setMaterial()

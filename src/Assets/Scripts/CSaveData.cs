@@ -191,7 +191,7 @@ public class CSaveData : MonoBehaviour {
 
 	public static void Save()
 	{
-		if((int)progressController.nowState >= (int)GameState.event1_1 || initDataFlg)
+		if((int)progressController.nowState >= (int)progress.tutorial1 || initDataFlg)
 		{
 			data.saveDataFlg = true;
 			PlayerPrefs.SetBool("saveDataFlg", data.saveDataFlg);

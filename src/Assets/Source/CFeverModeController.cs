@@ -182,7 +182,7 @@ public class CFeverModeController : MonoBehaviour {
 
 
 		//アイテム生成
-		if (progressController.nowState < CProgressController.ProgressState.keitaiPhase){
+		if (progressController.nowState < progress.afterEnding){
 			_dropGenerator= dropGeneratorGenerator.GenerateDropGenerator (decidePos (),CDropGeneratorGenerator.GenerateSpeed.Slow,CDropGeneratorGenerator.DropFoodType.CanFood,0);
 		}else{
 			_dropGenerator = dropGeneratorGenerator.GenerateDropGenerator (decidePos (),CDropGeneratorGenerator.GenerateSpeed.Slow,CDropGeneratorGenerator.DropFoodType.CanFood,0);
@@ -247,6 +247,12 @@ public class CFeverModeController : MonoBehaviour {
 				_dropGenerator.transform.localPosition = new Vector3( direction + _dropGenerator.transform.localPosition.x,
 				                                                      _dropGenerator.transform.localPosition.y,
 				                                                      _dropGenerator.transform.localPosition.z );
+			}
+
+			//石を落とす
+			if ( stoneDropFrame >= StoneFrame ){
+				stoneGenerator.Generate();
+				stoneDropFrame = 0;
 			}
 
 

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class CDropGeneratorGenerator : MonoBehaviour {
+public partial class CDropGeneratorGenerator : MonoBehaviour {
     [SerializeField]
     GameObject dropGeneratorPrefab;
 

@@ -283,7 +283,7 @@ public class CButtonController : MonoBehaviour {
 								cImageButton[i].blinkFlg = false;
 						} else {
 								cImageButton[i].isDark = false;
-								if (progressController.nowState < Progress.openIllustratedWindow ){
+								if (progressController.nowState < progress.afterEnding ){
 									cImageButton[i].blinkFlg = true;
 								} else {
 									cImageButton[i].blinkFlg = false;

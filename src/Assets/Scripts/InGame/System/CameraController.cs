@@ -91,7 +91,7 @@ public class CCameraController : MonoBehaviour {
 				case CameraState.oprningMoveLeft:
 						if(Camera.main.transform.localPosition.x <= DefaultCameraPos.x ){
 								state = CameraState.openingDefaultPos;
-								progressController.SetProgressFlg(Progress.openingStartTutorialMode);
+								progressController.SetProgressFlg((int)progress.angie);
 								progressController.CheckNowProgress();
 								progressController.FinishOpening();
 						}

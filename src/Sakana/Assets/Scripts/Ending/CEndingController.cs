@@ -79,7 +79,7 @@ public class CEndingController : MonoBehaviour {
     void StartManagement()
     {
         //進行フラグを立てる
-        GameObject.Find("GameController").GetComponent<CProgressController>().SetProgressFlg((int)CProgressController.PROG.PLAY_ENDING_LOAD);
+        GameObject.Find("GameController").GetComponent<CProgressController>().SetProgressFlg((int)progress.tutorial5);
 
         //GenerateCommentを止める
         CPlayer.StopGenerateComment();
@@ -130,7 +130,7 @@ public class CEndingController : MonoBehaviour {
 
         System.GC.Collect();
 
-        progressController.SetProgressFlg((int)CProgressController.PROG.MAIN_PLAY);
+        progressController.SetProgressFlg((int)progress.tutorial5);
 
         Debug.Log(progressController.CheckNowProgress().ToString());
         

@@ -35,7 +35,7 @@ public class CCompleteRateDisplay : MonoBehaviour {
 
     public void Reload()
     {
-        if (progressController.nowState >= CProgressController.STATE.LOADING_END)
+        if (progressController.nowState >= progress.afterEnding)
         {
             CalcCompleteRate();
             //一度削除

@@ -1,0 +1,5 @@
+// ボタンのSE番号
+public enum eSE {
+	back = 10,
+	change = 11
+}

@@ -1,0 +1,4 @@
+// スプライトシートのコマ
+public class Animation_Index {
+	public const byte STOP = 0;
+}

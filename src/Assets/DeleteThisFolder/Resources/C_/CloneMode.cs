@@ -1,0 +1,5 @@
+// プレハブを複製するときの向き
+public enum CloneMode {
+	FollowParent,
+	KeepRotate
+}

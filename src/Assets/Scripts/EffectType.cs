@@ -1,0 +1,6 @@
+// 魚を食べたときのエフェクト
+public enum EffectType {
+	none,
+	bone,
+	fishBone
+}

@@ -1,0 +1,4 @@
+// 魚の種類（ドロップ表の行）
+public class Kind {
+	public const byte fast = 2;
+}

@@ -1,0 +1,6 @@
+// 図鑑のページ
+public enum IllustratedReferenceBook {
+	cat,
+	treasure,
+	none
+}

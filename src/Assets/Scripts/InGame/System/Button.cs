@@ -1,0 +1,5 @@
+// ボタンが開くウィンドウ
+public enum Button {
+	IllustratedReferenceBook,
+	ButtonNum
+}

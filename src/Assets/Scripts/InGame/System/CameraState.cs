@@ -1,0 +1,11 @@
+// カメラの動き
+public enum CameraState {
+	openingDefaultPos,
+	openingCommic,
+	openingWaitTitle,
+	openingMoveRight,
+	oprningMoveLeft,
+	evolutionApproach,
+	evolutionSeparate,
+	stay
+}

@@ -1,0 +1,34 @@
+// Stand-in for UnityEngine.AudioSource and AudioClip: no audio device, so playing prints what would be heard.
+using System;
+
+namespace UnityEngine
+{
+	public class AudioClip : Object
+	{
+		public float length;
+	}
+
+	public class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public bool loop, mute;
+		public float volume = 1;
+		bool playing;
+
+		public bool isPlaying { get { return playing; } }
+		public void Play()
+		{
+			if (clip == null) return;
+			playing = true;
+			if (!mute) Console.WriteLine("[sound] play " + clip.name);
+		}
+		public void Stop()
+		{
+			if (!playing) return;
+			playing = false;
+			if (!mute) Console.WriteLine("[sound] stop " + clip.name);
+		}
+		public void PlayOneShot(AudioClip clip) { PlayOneShot(clip, 1); }
+		public void PlayOneShot(AudioClip clip, float volumeScale) { if (clip != null && !mute) Console.WriteLine("[sound] play " + clip.name); }
+	}
+}
