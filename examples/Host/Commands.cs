@@ -33,6 +33,7 @@ public static class Commands
 		}
 		catch (IndexOutOfRangeException) { output.WriteLine("missing argument: " + line.Trim()); }
 		catch (FormatException) { output.WriteLine("not a number: " + line.Trim()); }
+		catch (Exception e) { output.WriteLine("exception: " + e); }
 		return !Engine.QuitRequested;
 	}
 
@@ -76,6 +77,7 @@ public static class Commands
 	{
 		foreach (Transform t in Object.FindObjectsOfType(typeof(Transform)))
 		{
+			if (t.GetComponents<Component>().Length == 1 || (t.GetComponent<UIAnchor>() != null && t.GetComponents<Component>().Length == 2)) continue;
 			Vector3 p = t.position;
 			string s = string.Format(CultureInfo.InvariantCulture, "{0} ({1:0.##}, {2:0.##}, {3:0.##})", Name(t), p.x, p.y, p.z);
 			UILabel label = t.GetComponent<UILabel>();
