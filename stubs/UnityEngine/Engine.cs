@@ -156,7 +156,7 @@ namespace UnityEngine
 			}
 			if (best == null) return false;
 			try { best.Invoke(c, best.GetParameters().Length == 1 ? new object[] { arg } : null); }
-			catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
+			catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }	// as Unity: logged, the frame goes on
 			return true;
 		}
 		internal static bool Send(GameObject go, string name, object arg, bool enabledOnly = false)

@@ -65,6 +65,7 @@ namespace UnityEngine
 		public static void Log(object message) { Console.WriteLine(message); }
 		public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
 		public static void LogError(object message) { Console.WriteLine("Error: " + message); }
+		public static void LogException(System.Exception e) { Console.WriteLine("Exception: " + e); }
 	}
 
 	public static class Application
