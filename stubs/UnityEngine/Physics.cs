@@ -112,6 +112,8 @@ namespace UnityEngine
 		// the anchors' rest place is where they were when the joint first ran (auto-configured connected anchor)
 		internal void Solve(float dt, bool positions)
 		{
+			// a joint whose connected body was destroyed holds nothing any more
+			if (!ReferenceEquals(connectedBody, null) && !connectedBody) return;
 			if (!configured || !ReferenceEquals(configuredFor, connectedBody))
 			{
 				configured = true;
