@@ -22,7 +22,7 @@ public class FeverTests
 		int level = CSaveData.data.level, exp = CSaveData.data.exp;
 
 		int coins = 0, stones = 0, most = 0, fishInFever = 0;
-		for (int i = 0; i < 60 && Fever.feverFlg; i++)
+		for (int i = 0; i < 150 && Fever.feverFlg; i++)
 		{
 			Play.Run("frames 20");
 			coins += Count("coin");
