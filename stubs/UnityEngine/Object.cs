@@ -65,7 +65,11 @@ namespace UnityEngine
 		public static void Log(object message) { Console.WriteLine(message); }
 		public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
 		public static void LogError(object message) { Console.WriteLine("Error: " + message); }
-		public static void LogException(System.Exception e) { Console.WriteLine("Exception: " + e); }
+		public static void LogException(System.Exception e)
+		{
+			string at = Array.Find((e.StackTrace ?? "").Split('\n'), l => !l.Contains(" System.")) ?? "";
+			Console.WriteLine("Exception: " + e.GetType().Name + ": " + e.Message + " " + at.Trim());
+		}
 	}
 
 	public static class Application

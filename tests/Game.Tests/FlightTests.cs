@@ -140,6 +140,21 @@ public class FlightTests
 		}
 	}
 
+	// job 7 and 10: evolving into a final form brings its boss at full hp
+	[Fact]
+	public void FinalFormBringsTheBoss()
+	{
+		Play.StartAfterTutorial("level", 4, "exp", 59, "evolutionState", 7, "status1", 10, "bossHp", 30);
+		Play.Run("frames 10");
+		Assert.Null(GameObject.FindWithTag("boss"));
+		DropOnCat(0, 1);
+		Play.Run("frames 400");
+		Assert.Equal(12, CSaveData.data.evolutionState);
+		Assert.True(CSaveData.data.bossAppearFlg);
+		Assert.NotNull(GameObject.FindWithTag("boss"));
+		Assert.Equal(100, CSaveData.data.bossHp);
+	}
+
 	// job 7: a final form does not level up; its exp stops at the table's value
 	[Fact]
 	public void FinalFormDoesNotLevelUp()
