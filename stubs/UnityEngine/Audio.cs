@@ -5,17 +5,14 @@ namespace UnityEngine
 {
 	public class AudioClip : Object
 	{
-		public float length;
 	}
 
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
 		public bool loop, mute;
-		public float volume = 1;
 		bool playing;
 
-		public bool isPlaying { get { return playing; } }
 		public void Play()
 		{
 			if (clip == null) return;
@@ -28,7 +25,6 @@ namespace UnityEngine
 			playing = false;
 			if (!mute) Console.WriteLine("[sound] stop " + clip.name);
 		}
-		public void PlayOneShot(AudioClip clip) { PlayOneShot(clip, 1); }
-		public void PlayOneShot(AudioClip clip, float volumeScale) { if (clip != null && !mute) Console.WriteLine("[sound] play " + clip.name); }
+		public void PlayOneShot(AudioClip clip) { if (clip != null && !mute) Console.WriteLine("[sound] play " + clip.name); }
 	}
 }

@@ -29,7 +29,6 @@ namespace UnityEngine
 			Time.timeScale = 1;
 			Time.realtimeSinceStartup = 0;
 			Time.time = 0;
-			Time.frameCount = 0;
 			QuitRequested = false;
 			loading = false;
 			Camera._main = null;
@@ -65,7 +64,6 @@ namespace UnityEngine
 			Input.EndFrame();
 			foreach (KeyValuePair<Object, float> d in pendingDestroys.ToArray())
 				if (d.Value <= Time.time) { pendingDestroys.Remove(d); DestroyNow(d.Key); }
-			Time.frameCount++;
 			Time.time += Time.deltaTime;
 			Time.realtimeSinceStartup += 1f / 60;
 		}
@@ -86,8 +84,7 @@ namespace UnityEngine
 		internal static Component AddComponent(GameObject go, Type type)
 		{
 			foreach (RequireComponentAttribute r in type.GetCustomAttributes(typeof(RequireComponentAttribute), true))
-				foreach (Type t in new Type[] { r.m_Type0, r.m_Type1, r.m_Type2 })
-					if (t != null && go.GetComponent(t) == null) AddComponent(go, t);
+				if (r.m_Type0 != null && go.GetComponent(r.m_Type0) == null) AddComponent(go, r.m_Type0);
 			GameObject prev = Component.creating;
 			Component.creating = go;
 			Component c;
@@ -208,8 +205,7 @@ namespace UnityEngine
 			GameObject go = new GameObject(src.name);
 			loading = l;
 			go.tag = src.tag;
-			go.layer = src.layer;
-			go._activeSelf = src.activeSelf;
+			go._activeSelf = src._activeSelf;
 			Transform t = go.transform, st = src.transform;
 			t.localPosition = st.localPosition; t.localRotation = st.localRotation; t.localScale = st.localScale;
 			if (parent != null) { t._parent = parent; parent.children.Add(t); }
@@ -258,7 +254,6 @@ namespace UnityEngine
 		public static float timeScale = 1;
 		public static float realtimeSinceStartup { get; internal set; }
 		public static float time { get; internal set; }
-		public static int frameCount { get; internal set; }
 		public static float deltaTime { get { return timeScale / 60f; } }
 	}
 }

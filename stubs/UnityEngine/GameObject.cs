@@ -11,7 +11,6 @@ namespace UnityEngine
 		internal bool _activeSelf = true;
 		Transform _transform;
 		public string tag = "Untagged";
-		public int layer;
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name, params Type[] components)
@@ -28,9 +27,7 @@ namespace UnityEngine
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
 		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
 
-		public bool activeSelf { get { return _activeSelf; } }
 		public bool activeInHierarchy { get { return _activeSelf && (_transform == null || _transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 		public void SetActive(bool value) { _activeSelf = value; Engine.AwakeTree(this); }
@@ -63,11 +60,6 @@ namespace UnityEngine
 			foreach (Component c in components) if (!c.destroyed && c is T) r.Add((T)c);
 			return r.ToArray();
 		}
-		public T GetComponentInChildren<T>() where T : Component
-		{
-			T[] a = GetComponentsInChildren<T>();
-			return a.Length > 0 ? a[0] : null;
-		}
 		public T[] GetComponentsInChildren<T>() where T : Component { return GetComponentsInChildren<T>(false); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component
 		{
@@ -89,20 +81,6 @@ namespace UnityEngine
 		{
 			if (!Engine.Send(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver! (" + name + ")");
-		}
-		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, object value) { BroadcastMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
-		public void BroadcastMessage(string methodName, object value, SendMessageOptions options)
-		{
-			if (!Broadcast(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("BroadcastMessage " + methodName + " has no receiver! (" + name + ")");
-		}
-		static bool Broadcast(GameObject go, string m, object v)
-		{
-			bool found = go.activeInHierarchy && Engine.Send(go, m, v);
-			foreach (Transform c in go.transform) found |= Broadcast(c.gameObject, m, v);
-			return found;
 		}
 
 		public static GameObject Find(string name)
@@ -132,7 +110,6 @@ namespace UnityEngine
 			foreach (GameObject go in Engine.objects) if (!go.destroyed && go.activeInHierarchy && go.tag == tag) return go;
 			return null;
 		}
-		public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
 		public static GameObject[] FindGameObjectsWithTag(string tag)
 		{
 			List<GameObject> r = new List<GameObject>();

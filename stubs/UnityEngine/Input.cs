@@ -3,12 +3,11 @@ using System;
 
 namespace UnityEngine
 {
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Stationary, Ended }
 
 	public struct Touch
 	{
-		public int fingerId;
-		public Vector2 position, deltaPosition;
+		public Vector2 position;
 		public TouchPhase phase;
 	}
 
@@ -83,14 +82,10 @@ namespace UnityEngine
 			if (index != 0 || !touching) throw new ArgumentException("Index out of bounds.");
 			Touch t = new Touch();
 			t.position = pos;
-			t.deltaPosition = pos - lastPos;
 			t.phase = phase;
 			return t;
 		}
-		public static Vector3 mousePosition { get { return pos; } }
-		public static bool GetMouseButton(int button) { return button == 0 && touching && phase != TouchPhase.Ended; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && touching && phase == TouchPhase.Began; }
-		public static bool GetMouseButtonUp(int button) { return button == 0 && touching && phase == TouchPhase.Ended; }
 	}
 
 	public class Camera : Behaviour

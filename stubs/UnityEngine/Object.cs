@@ -29,10 +29,7 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original) { return Engine.Clone(original, null, Quaternion.identity); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Engine.Clone(original, position, rotation); }
-		public static void Destroy(Object obj) { Destroy(obj, 0); }
-		public static void Destroy(Object obj, float t) { if (!IsNull(obj)) Engine.pendingDestroys.Add(new KeyValuePair<Object, float>(obj, Time.time + t)); }
-		public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
-		public static Object FindObjectOfType(Type type) { Object[] a = FindObjectsOfType(type); return a.Length > 0 ? a[0] : null; }
+		public static void Destroy(Object obj) { if (!IsNull(obj)) Engine.pendingDestroys.Add(new KeyValuePair<Object, float>(obj, Time.time)); }
 		public static Object[] FindObjectsOfType(Type type)
 		{
 			List<Object> r = new List<Object>();
@@ -41,7 +38,6 @@ namespace UnityEngine
 					foreach (Component c in go.components) if (!c.destroyed && type.IsInstanceOfType(c)) r.Add(c);
 			return r.ToArray();
 		}
-		public static void DontDestroyOnLoad(Object target) { }
 	}
 
 	[AttributeUsage(AttributeTargets.Field)]
@@ -50,20 +46,16 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]
 	public class RequireComponentAttribute : Attribute
 	{
-		public Type m_Type0, m_Type1, m_Type2;
+		public Type m_Type0;
 		public RequireComponentAttribute(Type type) { m_Type0 = type; }
-		public RequireComponentAttribute(Type type, Type type2) { m_Type0 = type; m_Type1 = type2; }
-		public RequireComponentAttribute(Type type, Type type2, Type type3) { m_Type0 = type; m_Type1 = type2; m_Type2 = type3; }
 	}
 
 
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-	public enum Space { World, Self }
 
 	public static class Debug
 	{
 		public static void Log(object message) { Console.WriteLine(message); }
-		public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
 		public static void LogError(object message) { Console.WriteLine("Error: " + message); }
 		public static void LogException(System.Exception e)
 		{
@@ -74,7 +66,6 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		public static string persistentDataPath { get { return Environment.GetEnvironmentVariable("GAME_DATA_DIR") ?? System.IO.Directory.GetCurrentDirectory(); } }
 		public static void OpenURL(string url) { Console.WriteLine("OpenURL: " + url); }
 		public static void Quit() { Engine.QuitRequested = true; }
 	}
@@ -87,7 +78,6 @@ namespace UnityEngine
 
 	public class WWW
 	{
-		public static string EscapeURL(string s) { return EscapeURL(s, System.Text.Encoding.UTF8); }
 		public static string EscapeURL(string s, System.Text.Encoding e) { return System.Web.HttpUtility.UrlEncode(s, e); }
 	}
 }

@@ -1,11 +1,9 @@
-// Stand-in for Unity's physics: Rigidbody, joints, box/sphere colliders and their contact messages, stepped at a fixed rate.
+// Stand-in for Unity's physics: Rigidbody, joints, box colliders and their contact messages, stepped at a fixed rate.
 using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
-
 	public static class Physics
 	{
 		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
@@ -89,16 +87,7 @@ namespace UnityEngine
 		internal Vector3 force;
 		internal float invMass { get { return isKinematic || destroyed ? 0 : 1 / mass; } }
 
-		public void AddForce(Vector3 f) { AddForce(f, ForceMode.Force); }
-		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z), ForceMode.Force); }
-		public void AddForce(Vector3 f, ForceMode mode)
-		{
-			if (mode == ForceMode.Force) force += f;
-			else if (mode == ForceMode.Acceleration) force += f * mass;
-			else if (mode == ForceMode.Impulse) velocity += f / mass;
-			else velocity += f;
-		}
-		public void MovePosition(Vector3 p) { transform.position = p; }
+		public void AddForce(Vector3 f) { force += f; }
 	}
 
 	[RequireComponent(typeof(Rigidbody))]
@@ -194,30 +183,17 @@ namespace UnityEngine
 		public override Bounds bounds { get { return Box(center, size); } }
 	}
 
-	public class SphereCollider : Collider
-	{
-		public Vector3 center;
-		public float radius = 0.5f;
-		public override Bounds bounds
-		{
-			get { Vector3 s = transform.lossyScale; float r = radius * Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z))); return new Bounds(transform.TransformPoint(center), new Vector3(r, r, r) * 2); }
-		}
-	}
-
 	public class Collision
 	{
 		public Collider collider;
 		internal Collision(Collider other) { collider = other; }
 		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
-		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
 	}
 
 	public struct Bounds
 	{
 		public Vector3 center, extents;
 		public Bounds(Vector3 center, Vector3 size) { this.center = center; extents = size * 0.5f; }
-		public Vector3 size { get { return extents * 2; } }
 		public Vector3 min { get { return center - extents; } }
 		public Vector3 max { get { return center + extents; } }
 		public bool Intersects(Bounds b)

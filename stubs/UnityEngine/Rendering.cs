@@ -3,27 +3,18 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class Texture : Object { public int width, height; }
-	public class Shader : Object
-	{
-	}
-
 	public class Material : Object
 	{
 		internal Renderer owner;
-		public Shader shader;
 		public Color color = Color.white;
-		public Texture mainTexture;
 		public Vector2 mainTextureOffset, mainTextureScale = Vector2.one;
 		Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>(), scales = new Dictionary<string, Vector2>();
 
-		public Material(Shader shader) { this.shader = shader; }
-		public Material(Material source)
+		internal Material() { }
+		internal Material(Material source)
 		{
 			name = source.name;
-			shader = source.shader;
 			color = source.color;
-			mainTexture = source.mainTexture;
 			mainTextureOffset = source.mainTextureOffset;
 			mainTextureScale = source.mainTextureScale;
 			offsets = new Dictionary<string, Vector2>(source.offsets);
@@ -38,32 +29,27 @@ namespace UnityEngine
 		bool _enabled = true;
 		Material _material;
 		public bool enabled { get { return _enabled; } set { _enabled = value; } }
-		public Material sharedMaterial { get { return _material; } set { _material = value; } }
 		// like Unity: the first use of .material gives this renderer its own copy
 		public Material material
 		{
 			get
 			{
-				if (_material == null || _material.owner != this) { _material = _material == null ? new Material((Shader)null) : new Material(_material); _material.owner = this; }
+				if (_material == null || _material.owner != this) { _material = _material == null ? new Material() : new Material(_material); _material.owner = this; }
 				return _material;
 			}
 			set { _material = value; }
 		}
-		public Material[] materials { get { return new Material[] { material }; } set { material = value.Length > 0 ? value[0] : null; } }
 	}
 
 	public class MeshRenderer : Renderer { }
 
 	public class LineRenderer : Renderer
 	{
-		public bool useWorldSpace = true;
 		public Vector3[] positions = new Vector3[2];
 		public float startWidth = 1, endWidth = 1;
-		public Color startColor = Color.white, endColor = Color.white;
 		public void SetVertexCount(int count) { System.Array.Resize(ref positions, count); }
 		public void SetPosition(int index, Vector3 position) { positions[index] = position; }
 		public void SetWidth(float start, float end) { startWidth = start; endWidth = end; }
-		public void SetColors(Color start, Color end) { startColor = start; endColor = end; }
 	}
 
 	public class ParticleSystem : Component
@@ -75,9 +61,7 @@ namespace UnityEngine
 
 		void Awake() { if (playOnAwake) Play(); }
 		public void Play() { playing = true; startTime = Time.time; }
-		public void Stop() { playing = false; }
 		public bool isPlaying { get { return playing && (loop || Time.time - startTime < startDelay + duration); } }
 		public bool IsAlive() { return isPlaying; }
-		public bool IsAlive(bool withChildren) { return isPlaying; }
 	}
 }

@@ -24,7 +24,6 @@ namespace UnityEngine
 		}
 
 		public static Object Load(string path) { return Load(path, null); }
-		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
 		public static Object Load(string path, Type type)
 		{
 			Object o;
@@ -48,7 +47,7 @@ namespace UnityEngine
 			}
 			if (type != null && type != typeof(Material) && type != typeof(Object)) return null;
 			Material m;
-			if (!materials.TryGetValue(path, out m)) { m = new Material((Shader)null); m.name = path; materials[path] = m; }
+			if (!materials.TryGetValue(path, out m)) { m = new Material(); m.name = path; materials[path] = m; }
 			return m;
 		}
 	}

@@ -12,22 +12,19 @@ namespace UnityEngine
 		public Quaternion localRotation = Quaternion.identity;
 		public Vector3 localScale = Vector3.one;
 
-		public Transform parent { get { return _parent; } set { SetParent(value, true); } }
-		public void SetParent(Transform p) { SetParent(p, true); }
-		public void SetParent(Transform p, bool worldPositionStays)
+		public Transform parent { get { return _parent; } set { SetParent(value); } }
+		// keeps the world position, rotation and scale
+		void SetParent(Transform p)
 		{
 			Vector3 pos = position, scale = lossyScale;
 			Quaternion rot = rotation;
 			if (_parent != null) _parent.children.Remove(this);
 			_parent = p;
 			if (p != null) p.children.Add(this);
-			if (worldPositionStays)
-			{
-				position = pos;
-				rotation = rot;
-				Vector3 ps = p != null ? p.lossyScale : Vector3.one;
-				localScale = new Vector3(Div(scale.x, ps.x), Div(scale.y, ps.y), Div(scale.z, ps.z));
-			}
+			position = pos;
+			rotation = rot;
+			Vector3 ps = p != null ? p.lossyScale : Vector3.one;
+			localScale = new Vector3(Div(scale.x, ps.x), Div(scale.y, ps.y), Div(scale.z, ps.z));
 			Engine.AwakeTree(gameObject);
 		}
 		static float Div(float a, float b) { return b == 0 ? 0 : a / b; }
@@ -43,11 +40,6 @@ namespace UnityEngine
 			set { localRotation = _parent == null ? value : Quaternion.Inverse(_parent.rotation) * value; }
 		}
 		public Vector3 lossyScale { get { return _parent == null ? localScale : Vector3.Scale(_parent.lossyScale, localScale); } }
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
 		public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
 		public Vector3 InverseTransformPoint(Vector3 p)
@@ -55,22 +47,9 @@ namespace UnityEngine
 			Vector3 l = Quaternion.Inverse(rotation) * (p - position), s = lossyScale;
 			return new Vector3(Div(l.x, s.x), Div(l.y, s.y), Div(l.z, s.z));
 		}
-		public void Translate(Vector3 v) { Translate(v, Space.Self); }
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
-		public void Translate(Vector3 v, Space space) { position += space == Space.Self ? rotation * v : v; }
-		public void Rotate(Vector3 euler) { Rotate(euler, Space.Self); }
-		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z), Space.Self); }
-		public void Rotate(Vector3 euler, Space space)
-		{
-			Quaternion q = Quaternion.Euler(euler);
-			if (space == Space.Self) localRotation = localRotation * q;
-			else rotation = q * rotation;
-		}
 
-		public Transform root { get { return _parent == null ? this : _parent.root; } }
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
-		public void DetachChildren() { foreach (Transform c in children.ToArray()) c.parent = null; }
 		// path "a/b/c" below this transform, inactive children included
 		public Transform Find(string path)
 		{
