@@ -3,7 +3,7 @@ using UnityEngine;
 //番号の音を鳴らす（Resources/Sound/se_000, bgm_000 ...）
 public class SoundManager : MonoBehaviour {
 
-	public const int SE_002_evolution_new = 6;		//進化した
+	public const int SE_002_evolution_new = 2;		//進化した
 	public const int SE_007_breath = 7;				//進化中の息
 
 	public static SoundManager Instance;
