@@ -48,9 +48,15 @@ public static class Commands
 	}
 
 	// NGUI sends OnClick to the button under the finger: the object itself or its first button inside
+	// "NAME N" clicks the N-th active object of that name, counted as look lists them
 	static void Click(string name, TextWriter output)
 	{
-		GameObject go = GameObject.Find(name);
+		int nth, space = name.LastIndexOf(' ');
+		if (space > 0 && int.TryParse(name.Substring(space + 1), out nth)) name = name.Substring(0, space).TrimEnd();
+		else nth = 1;
+		GameObject go = null;
+		foreach (Transform t in Object.FindObjectsOfType(typeof(Transform)))
+			if ((t.name == name || Name(t).EndsWith("/" + name)) && --nth == 0) { go = t.gameObject; break; }
 		if (go == null) { output.WriteLine("no such object: " + name); return; }
 		UIButtonMessage button = go.GetComponent<UIButtonMessage>();
 		if (button == null)

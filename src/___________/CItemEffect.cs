@@ -175,9 +175,9 @@ public class CItemEffect : MonoBehaviour {
 		if (usedItemNum == false) {
 			CImageButtonForRoot cib = buttonController.itemButton [_pressedButtonNum].GetComponent<CImageButtonForRoot> ();
 			if (_pressedButtonNum == 0) {
-				usedItemNum = numberTextureGenerator.Generate (num,0,new Vector2(20.0f,20.0f),statusBoardController.statusBoard.transform,new Vector3(cib.position.x,cib.position.y + 20,0)) as GameObject;
+				usedItemNum = numberTextureGenerator.Generate (num,0,new Vector2(20.0f,20.0f)) as GameObject;
 			}else if(_pressedButtonNum == 1){
-				usedItemNum = numberTextureGenerator.Generate (num,1,new Vector2(20.0f,20.0f), statusBoardController.statusBoard.transform,new Vector3(cib.position.x,cib.position.y + 20,0)) as GameObject;
+				usedItemNum = numberTextureGenerator.Generate (num,1,new Vector2(20.0f,20.0f)) as GameObject;
 			}
 			else{
 				Debug.Log("ERROR: CItemEffect GenerateUsedItemNum");

@@ -140,7 +140,7 @@ public class FlightTests
 		}
 	}
 
-	// job 7 and 10: evolving into a final form brings its boss at full hp
+	// job 7 and 10: evolving into a final form brings its boss at full hp, and saves it so
 	[Fact]
 	public void FinalFormBringsTheBoss()
 	{
@@ -153,6 +153,9 @@ public class FlightTests
 		Assert.True(CSaveData.data.bossAppearFlg);
 		Assert.NotNull(GameObject.FindWithTag("boss"));
 		Assert.Equal(100, CSaveData.data.bossHp);
+		PreviewLabs.PlayerPrefs.Reload();	// the level-up save holds the new boss at full hp
+		Assert.Equal(100, PreviewLabs.PlayerPrefs.GetInt("bossHp"));
+		Assert.True(PreviewLabs.PlayerPrefs.GetBool("bossAppearFlg"));
 	}
 
 	// job 7: a final form does not level up; its exp stops at the table's value

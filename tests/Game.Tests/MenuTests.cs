@@ -6,13 +6,6 @@ public class MenuTests
 {
 	static GameObject gc { get { return GameObject.Find("GameController"); } }
 
-	// NGUI's click on one button, then a frame
-	static void Click(GameObject button)
-	{
-		button.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-		Engine.Frame();
-	}
-
 	// the active button that sends functionName
 	static GameObject Button(string functionName)
 	{
@@ -30,10 +23,10 @@ public class MenuTests
 		Assert.Equal(0f, Time.timeScale);
 		Assert.NotNull(Button("m18"));
 
-		Click(Button("m1"));	// a cat not had yet: its window does not answer
+		Play.Run("click prefWindow(Clone) 2");	// m1, a cat not had yet: its window does not answer
 		Assert.Null(GameObject.Find("prefDetail(Clone)"));
 
-		Click(Button("m3"));
+		Play.Run("click prefWindow(Clone) 4");
 		UILabel description = GameObject.Find("prefDetail(Clone)/Camera/Anchor/descriptionLabel").GetComponent<UILabel>();
 		Assert.Contains(CIllustratedReferencebookDetailGenerator.Description[3], description.text);
 		Play.Run("click NextButton");
@@ -96,9 +89,11 @@ public class MenuTests
 		Assert.False(buttons.PressAbleFlg);
 		Play.Run("frames 80");
 		Assert.NotNull(GameObject.Find("prefHeart(Clone)"));
-		Play.Run("frames 600");
+		Assert.Contains("Panel/prefNumberSprite(Clone) (-100, -169, -50) sprite imgNum_n1", Play.Run("frames 20\nlook"));	// one used, floating up
+		Play.Run("frames 580");
 		Assert.True(buttons.PressAbleFlg);
 		Assert.NotNull(GameObject.Find("prefStatusBoard(Clone)"));
+		Assert.DoesNotContain("imgNum_n1", Play.Run("look"));	// and gone
 		Assert.Equal("Kind 30\nCheerful -1", GameObject.Find("statusDisplay/Camera/Anchor/Panel/statusLabel").GetComponent<UILabel>().text);
 
 		Play.Run("click prefItemButton1(Clone)");	// none left
@@ -113,10 +108,10 @@ public class MenuTests
 	[Fact]
 	public void ShopRefusesWithoutCoinsThenSellsWithEnough()
 	{
-		Play.StartAfterTutorial("money", 50, "itemNum0", 3);
+		Play.StartAfterTutorial("money", 50, "itemNum1", 3);
 		CShopGenerator shop = gc.GetComponent<CShopGenerator>();
 		Play.Run("frames 10\ncall GameController CShopGenerator Appear\nframes 120");
-		Click(shop.shopFrame[1].transform.FindChild("purchaseButton").gameObject);	// 100 coins
+		Play.Run("click purchaseButton 2");	// 100 coins
 		Assert.Contains("コインがたりません", Play.Run("look"));
 		Assert.False(shop.shopFrame[0].activeInHierarchy);
 
@@ -124,9 +119,9 @@ public class MenuTests
 		for (int i = 0; i < 4; i++) Assert.True(shop.shopFrame[i].transform.FindChild("purchaseButton").gameObject.activeInHierarchy);
 		Assert.Equal(50, CSaveData.data.money);
 
-		Play.Run("click purchaseButton\nframes 200\nclick prefYesButton(Clone)\nframes 2");	// 10 coins for one fish
+		Play.Run("click purchaseButton 3\nframes 200\nclick prefYesButton(Clone)\nframes 2");	// 10 coins for one chicken
 		Assert.Equal(40, CSaveData.data.money);
-		Assert.Equal(4, CSaveData.data.itemNum[0]);
+		Assert.Equal(4, CSaveData.data.itemNum[1]);
 		Assert.Contains("かいました", Play.Run("look"));
 	}
 

@@ -14,11 +14,17 @@ public class StartTests
 		Assert.True(done());
 	}
 
-	// touches the cat where it is, pulls it straight down and lets go
-	static void Launch()
+	// a touch on the cat where it is on the screen
+	static string TouchTheCat()
 	{
 		Vector3 p = Camera.main.WorldToScreenPoint(GameObject.Find("player").transform.position);
-		Play.Run(string.Format(CultureInfo.InvariantCulture, "touch {0} {1}\ndrag 320 350\ndrag 320 200\nframes 30\nrelease", p.x, p.y));
+		return string.Format(CultureInfo.InvariantCulture, "touch {0} {1}\n", p.x, p.y);
+	}
+
+	// touches the cat, pulls it straight down and lets go
+	static void Launch()
+	{
+		Play.Run(TouchTheCat() + "drag 320 350\ndrag 320 200\nframes 30\nrelease");
 	}
 
 	// job 1: a new save starts the opening; a saved game after the tutorial starts normal play
@@ -75,7 +81,8 @@ public class StartTests
 	public void TheCatCannotBePulledDuringTheOpening()
 	{
 		Play.Start();
-		Play.Run("frames 300\ntouch 320 480\ndrag 320 200\nframes 20");
+		Play.Run("frames 300");
+		Play.Run(TouchTheCat() + "drag 200 200\nframes 20");
 		Assert.False(GameObject.Find("player").GetComponent<DragScript>().IsDrag);
 		Assert.Equal(PlayerState.idle, GameObject.Find("player").GetComponent<CPlayer>().state);
 		Play.Run("release");
