@@ -1,5 +1,6 @@
 // 経験値ゲージの拡大縮小
-public enum expGaugeState {
-	scaleUp,
-	scaleDown
+public enum expGaugeState
+{
+    scaleUp,
+    scaleDown
 }

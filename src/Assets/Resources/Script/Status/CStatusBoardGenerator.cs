@@ -2,10 +2,10 @@ using UnityEngine;
 
 public class CStatusBoardGenerator : MonoBehaviour {
 
-	[SerializeField] GameObject prefStatusBoard;
+    [SerializeField] GameObject prefStatusBoard;
 
-	public GameObject Generate()
-	{
-		return (GameObject)Instantiate(prefStatusBoard);
-	}
+    public GameObject Generate()
+    {
+        return (GameObject)Instantiate(prefStatusBoard);
+    }
 }

@@ -1,4 +1,5 @@
 // 魚の種類（ドロップ表の行）
-public class Kind {
-	public const byte fast = 2;
+public class Kind
+{
+    public const byte fast = 2;
 }

@@ -1,0 +1,2 @@
+// セーブデータの初期値：最初のねこ
+public enum Cat { Cat1R }

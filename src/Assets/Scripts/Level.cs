@@ -1,0 +1,2 @@
+// セーブデータの初期値：レベル
+public enum Level { Lv1R }

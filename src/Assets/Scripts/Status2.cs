@@ -1,0 +1,2 @@
+// セーブデータの初期値とステータス表示の名前：ステータス2
+public enum Status2 { Cheerful }
