@@ -8,6 +8,6 @@ public class UISprite : UIWidget
 	[SerializeField]
 	private string _spriteName;
 
-	public UIAtlas atlas { get { return _atlas; } set { _atlas = value; } }
+	public UIAtlas atlas { set { _atlas = value; } }
 	public string spriteName { get { return _spriteName; } set { _spriteName = value; } }
 }

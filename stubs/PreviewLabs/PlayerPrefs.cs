@@ -53,7 +53,7 @@ namespace PreviewLabs
 		{
 			StringBuilder sb = new StringBuilder();
 			foreach (KeyValuePair<string, string> p in prefs)
-				sb.Append(Escape(p.Key)).Append('\t').Append(Escape(p.Value)).Append('\n');
+				sb.Append(p.Key).Append('\t').Append(p.Value).Append('\n');
 			Directory.CreateDirectory(folder);
 			File.WriteAllText(path, sb.ToString());
 		}
@@ -67,28 +67,9 @@ namespace PreviewLabs
 			if (!File.Exists(path)) return d;
 			foreach (string line in File.ReadAllLines(path)) {
 				int tab = line.IndexOf('\t');
-				if (tab >= 0) d[Unescape(line.Substring(0, tab))] = Unescape(line.Substring(tab + 1));
+				if (tab >= 0) d[line.Substring(0, tab)] = line.Substring(tab + 1);
 			}
 			return d;
-		}
-
-		// backslash, tab and line breaks become \\, \t, \n, \r so that one entry is one line
-		private static string Escape(string s)
-		{
-			return s.Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\n", "\\n").Replace("\r", "\\r");
-		}
-		private static string Unescape(string s)
-		{
-			StringBuilder sb = new StringBuilder();
-			for (int i = 0; i < s.Length; i++) {
-				char c = s[i];
-				if (c == '\\' && i + 1 < s.Length) {
-					c = s[++i];
-					c = c == 't' ? '\t' : c == 'n' ? '\n' : c == 'r' ? '\r' : c;
-				}
-				sb.Append(c);
-			}
-			return sb.ToString();
 		}
 	}
 }

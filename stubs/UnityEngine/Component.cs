@@ -14,8 +14,8 @@ namespace UnityEngine
 		public GameObject gameObject { get { return _gameObject; } }
 		public Transform transform { get { return _gameObject.transform; } }
 		public override string name { get { return _gameObject.name; } set { _gameObject.name = value; } }
-		public string tag { get { return _gameObject.tag; } set { _gameObject.tag = value; } }
-		public bool active { get { return _gameObject.active; } set { _gameObject.active = value; } }
+		public string tag { get { return _gameObject.tag; } }
+		public bool active { set { _gameObject.active = value; } }
 		public Rigidbody rigidbody { get { return _gameObject.rigidbody; } }
 		public Renderer renderer { get { return _gameObject.renderer; } }
 		public Collider collider { get { return _gameObject.collider; } }

@@ -13,12 +13,11 @@ namespace UnityEngine
 		public string tag = "Untagged";
 
 		public GameObject() : this("New Game Object") { }
-		public GameObject(string name, params Type[] components)
+		public GameObject(string name)
 		{
 			this.name = name;
 			Engine.objects.Add(this);
 			_transform = (Transform)Engine.AddComponent(this, typeof(Transform));
-			foreach (Type t in components) AddComponent(t);
 		}
 
 		public GameObject gameObject { get { return this; } }
@@ -29,7 +28,7 @@ namespace UnityEngine
 		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
 
 		public bool activeInHierarchy { get { return _activeSelf && (_transform == null || _transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
-		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
+		public bool active { set { SetActive(value); } }
 		public void SetActive(bool value) { _activeSelf = value; Engine.AwakeTree(this); }
 		public void SetActiveRecursively(bool value)
 		{
@@ -60,18 +59,17 @@ namespace UnityEngine
 			foreach (Component c in components) if (!c.destroyed && c is T) r.Add((T)c);
 			return r.ToArray();
 		}
-		public T[] GetComponentsInChildren<T>() where T : Component { return GetComponentsInChildren<T>(false); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component
+		public T[] GetComponentsInChildren<T>() where T : Component
 		{
 			List<T> r = new List<T>();
-			Collect(this, includeInactive, r);
+			Collect(this, r);
 			return r.ToArray();
 		}
-		static void Collect<T>(GameObject go, bool all, List<T> r) where T : Component
+		static void Collect<T>(GameObject go, List<T> r) where T : Component
 		{
-			if (!all && !go.activeInHierarchy) return;
+			if (!go.activeInHierarchy) return;
 			r.AddRange(go.GetComponents<T>());
-			foreach (Transform c in go.transform) Collect(c.gameObject, all, r);
+			foreach (Transform c in go.transform) Collect(c.gameObject, r);
 		}
 
 		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }

@@ -92,7 +92,7 @@ namespace UnityEngine
 	{
 		internal static Camera _main;
 		public bool orthographic;
-		public float orthographicSize = 5, fieldOfView = 60, nearClipPlane = 0.3f, farClipPlane = 1000;
+		public float orthographicSize = 5, nearClipPlane = 0.3f, farClipPlane = 1000;
 
 		// the active camera tagged MainCamera, else the first camera
 		public static Camera main
@@ -109,17 +109,16 @@ namespace UnityEngine
 		public static Camera mainCamera { get { return main; } }
 		public float aspect { get { return Screen.width / (float)Screen.height; } }
 
-		float HalfHeight(float distance) { return orthographic ? orthographicSize : distance * (float)Math.Tan(fieldOfView * Mathf.Deg2Rad / 2); }
 		// screen: pixels from the bottom left; z: distance along the camera's forward
 		public Vector3 WorldToScreenPoint(Vector3 p)
 		{
 			Vector3 l = Quaternion.Inverse(transform.rotation) * (p - transform.position);
-			float h = HalfHeight(l.z), w = h * aspect;
+			float h = orthographicSize, w = h * aspect;
 			return new Vector3((l.x / w + 1) / 2 * Screen.width, (l.y / h + 1) / 2 * Screen.height, l.z);
 		}
 		public Vector3 ScreenToWorldPoint(Vector3 p)
 		{
-			float h = HalfHeight(p.z), w = h * aspect;
+			float h = orthographicSize, w = h * aspect;
 			Vector3 l = new Vector3((p.x / Screen.width * 2 - 1) * w, (p.y / Screen.height * 2 - 1) * h, p.z);
 			return transform.position + transform.rotation * l;
 		}

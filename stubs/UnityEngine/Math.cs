@@ -37,7 +37,6 @@ namespace UnityEngine
 		public float this[int i]
 		{
 			get { return i == 0 ? x : i == 1 ? y : z; }
-			set { if (i == 0) x = value; else if (i == 1) y = value; else z = value; }
 		}
 		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
 		public float sqrMagnitude { get { return x * x + y * y + z * z; } }
@@ -135,8 +134,7 @@ namespace UnityEngine
 	public static class Random
 	{
 		static System.Random rng = new System.Random(0);
-		static int _seed;
-		public static int seed { get { return _seed; } set { _seed = value; rng = new System.Random(value); } }
+		public static int seed { set { rng = new System.Random(value); } }
 		// max exclusive
 		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
 		// max inclusive

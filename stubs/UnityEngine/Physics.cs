@@ -34,10 +34,7 @@ namespace UnityEngine
 			{
 				if (b.isKinematic) continue;
 				b.velocity *= Math.Max(0, 1 - b.drag * dt);
-				b.angularVelocity *= Math.Max(0, 1 - b.angularDrag * dt);
 				b.transform.position += b.velocity * dt;
-				float w = b.angularVelocity.magnitude;
-				if (w > 0 && !b.freezeRotation) b.transform.rotation = Quaternion.AngleAxis(w * dt * Mathf.Rad2Deg, b.angularVelocity) * b.transform.rotation;
 			}
 			foreach (Joint j in joints) j.Solve(dt, true);
 			Contacts();
@@ -82,8 +79,8 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity, angularVelocity;
-		public float mass = 1, drag, angularDrag = 0.05f;
-		public bool useGravity = true, isKinematic, freezeRotation;
+		public float mass = 1, drag;
+		public bool useGravity = true, isKinematic;
 		internal Vector3 force;
 		internal float invMass { get { return isKinematic || destroyed ? 0 : 1 / mass; } }
 
@@ -94,7 +91,7 @@ namespace UnityEngine
 	public class Joint : Component
 	{
 		public Rigidbody connectedBody;
-		public Vector3 anchor, connectedAnchor;
+		public Vector3 connectedAnchor;
 		Rigidbody configuredFor;
 		bool configured;
 
@@ -107,13 +104,12 @@ namespace UnityEngine
 			{
 				configured = true;
 				configuredFor = connectedBody;
-				Vector3 w = transform.TransformPoint(anchor);
-				connectedAnchor = connectedBody ? connectedBody.transform.InverseTransformPoint(w) : w;
+				connectedAnchor = connectedBody ? connectedBody.transform.InverseTransformPoint(transform.position) : transform.position;
 			}
 			Rigidbody a = GetComponent<Rigidbody>(), b = connectedBody ? connectedBody : null;
 			float wa = a ? a.invMass : 0, wb = b ? b.invMass : 0;
 			if (wa + wb == 0) return;
-			Vector3 e = transform.TransformPoint(anchor) - (b ? b.transform.TransformPoint(connectedAnchor) : connectedAnchor);
+			Vector3 e = transform.position - (b ? b.transform.TransformPoint(connectedAnchor) : connectedAnchor);
 			Solve(a, b, wa, wb, e, dt, positions);
 		}
 		internal virtual void Solve(Rigidbody a, Rigidbody b, float wa, float wb, Vector3 e, float dt, bool positions) { }
@@ -167,20 +163,20 @@ namespace UnityEngine
 			get { for (Transform t = transform; t != null; t = t.parent) { Rigidbody r = t.GetComponent<Rigidbody>(); if (r) return r; } return null; }
 		}
 		public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
-		internal Bounds Box(Vector3 center, Vector3 size)
+		internal Bounds Box(Vector3 size)
 		{
 			Quaternion r = transform.rotation;
 			Vector3 e = Vector3.Scale(transform.lossyScale, size) * 0.5f;
 			Vector3 ex = r * new Vector3(e.x, 0, 0), ey = r * new Vector3(0, e.y, 0), ez = r * new Vector3(0, 0, e.z);
 			Vector3 ext = new Vector3(Math.Abs(ex.x) + Math.Abs(ey.x) + Math.Abs(ez.x), Math.Abs(ex.y) + Math.Abs(ey.y) + Math.Abs(ez.y), Math.Abs(ex.z) + Math.Abs(ey.z) + Math.Abs(ez.z));
-			return new Bounds(transform.TransformPoint(center), ext * 2);
+			return new Bounds(transform.position, ext * 2);
 		}
 	}
 
 	public class BoxCollider : Collider
 	{
-		public Vector3 center, size = Vector3.one;
-		public override Bounds bounds { get { return Box(center, size); } }
+		public Vector3 size = Vector3.one;
+		public override Bounds bounds { get { return Box(size); } }
 	}
 
 	public class Collision

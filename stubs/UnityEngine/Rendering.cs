@@ -1,5 +1,4 @@
 // Stand-in for Unity's rendering parts: Renderer, Material, LineRenderer, ParticleSystem hold their values; nothing is drawn.
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -8,7 +7,6 @@ namespace UnityEngine
 		internal Renderer owner;
 		public Color color = Color.white;
 		public Vector2 mainTextureOffset, mainTextureScale = Vector2.one;
-		Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>(), scales = new Dictionary<string, Vector2>();
 
 		internal Material() { }
 		internal Material(Material source)
@@ -17,11 +15,9 @@ namespace UnityEngine
 			color = source.color;
 			mainTextureOffset = source.mainTextureOffset;
 			mainTextureScale = source.mainTextureScale;
-			offsets = new Dictionary<string, Vector2>(source.offsets);
-			scales = new Dictionary<string, Vector2>(source.scales);
 		}
-		public void SetTextureOffset(string propertyName, Vector2 offset) { if (propertyName == "_MainTex") mainTextureOffset = offset; else offsets[propertyName] = offset; }
-		public void SetTextureScale(string propertyName, Vector2 scale) { if (propertyName == "_MainTex") mainTextureScale = scale; else scales[propertyName] = scale; }
+		public void SetTextureOffset(string propertyName, Vector2 offset) { if (propertyName == "_MainTex") mainTextureOffset = offset; }
+		public void SetTextureScale(string propertyName, Vector2 scale) { if (propertyName == "_MainTex") mainTextureScale = scale; }
 	}
 
 	public class Renderer : Component
@@ -54,14 +50,13 @@ namespace UnityEngine
 
 	public class ParticleSystem : Component
 	{
-		public float duration = 5, startDelay;
-		public bool loop, playOnAwake = true;
+		public float duration = 5;
 		float startTime;
 		bool playing;
 
-		void Awake() { if (playOnAwake) Play(); }
+		void Awake() { Play(); }
 		public void Play() { playing = true; startTime = Time.time; }
-		public bool isPlaying { get { return playing && (loop || Time.time - startTime < startDelay + duration); } }
+		public bool isPlaying { get { return playing && Time.time - startTime < duration; } }
 		public bool IsAlive() { return isPlaying; }
 	}
 }
