@@ -43,20 +43,27 @@ public static class Commands
 	static string Rest(string line, int n)
 	{
 		string s = line.Trim();
-		for (int i = 0; i < n; i++) s = s.Substring(s.IndexOf(' ') + 1).TrimStart();
+		for (int i = 0; i < n; i++)
+		{
+			int blank = s.IndexOfAny(new char[] { ' ', '\t' });
+			if (blank < 0) throw new IndexOutOfRangeException();
+			s = s.Substring(blank + 1).TrimStart();
+		}
 		return s;
 	}
 
 	// NGUI sends OnClick to the button under the finger: the object itself or its first button inside
 	// "NAME N" clicks the N-th active object of that name, counted as look lists them
+	// (a name that look shows only inside paths counts all its objects)
 	static void Click(string name, TextWriter output)
 	{
 		int nth, space = name.LastIndexOf(' ');
 		if (space > 0 && int.TryParse(name.Substring(space + 1), out nth)) name = name.Substring(0, space).TrimEnd();
 		else nth = 1;
 		GameObject go = null;
-		foreach (Transform t in Object.FindObjectsOfType(typeof(Transform)))
-			if ((t.name == name || Name(t).EndsWith("/" + name)) && --nth == 0) { go = t.gameObject; break; }
+		for (int pass = 0, left = nth; pass < 2 && go == null && left == nth; pass++)
+			foreach (Transform t in Object.FindObjectsOfType(typeof(Transform)))
+				if ((pass == 1 || Listed(t)) && (t.name == name || Name(t) == name || Name(t).EndsWith("/" + name)) && --left == 0) { go = t.gameObject; break; }
 		if (go == null) { output.WriteLine("no such object: " + name); return; }
 		UIButtonMessage button = go.GetComponent<UIButtonMessage>();
 		if (button == null)
@@ -83,7 +90,7 @@ public static class Commands
 	{
 		foreach (Transform t in Object.FindObjectsOfType(typeof(Transform)))
 		{
-			if (t.GetComponents<Component>().Length == 1 || (t.GetComponent<UIAnchor>() != null && t.GetComponents<Component>().Length == 2)) continue;
+			if (!Listed(t)) continue;
 			Vector3 p = t.position;
 			string s = string.Format(CultureInfo.InvariantCulture, "{0} ({1:0.##}, {2:0.##}, {3:0.##})", Name(t), p.x, p.y, p.z);
 			UILabel label = t.GetComponent<UILabel>();
@@ -97,6 +104,12 @@ public static class Commands
 			object v = f.GetValue(CSaveData.data);
 			output.WriteLine("save " + f.Name + " = " + (v is Array ? string.Join(",", Items((Array)v)) : Convert.ToString(v, CultureInfo.InvariantCulture)));
 		}
+	}
+
+	// look leaves out what holds only a transform, or a transform and an anchor
+	static bool Listed(Transform t)
+	{
+		return t.GetComponents<Component>().Length != 1 && (t.GetComponent<UIAnchor>() == null || t.GetComponents<Component>().Length != 2);
 	}
 
 	static string Name(Transform t)

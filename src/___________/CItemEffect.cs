@@ -91,6 +91,7 @@ public class CItemEffect : MonoBehaviour {
 	//再生スタートクラス
 	public void StartEffect(GameObject obj){
 		effectFinishFlg = false;
+		oldSign = 0;
 		target = obj;
 		state = ItemEffectState.Init;
 	}
@@ -137,7 +138,7 @@ public class CItemEffect : MonoBehaviour {
 	bool Heart(){
 		float deltaTime = 1 / _FPS.frameRate;
 		frame +=  deltaTime;
-		heart.transform.position = new Vector3 (heart.transform.position.x, heart.transform.position.y + DeltaY / deltaTime, heart.transform.position.z);
+		heart.transform.position = new Vector3 (heart.transform.position.x, heart.transform.position.y + DeltaY * deltaTime, heart.transform.position.z);
 		if (frame >= EffectFrame) {
 			return true;
 		}

@@ -89,7 +89,10 @@ public class MenuTests
 		Assert.False(buttons.PressAbleFlg);
 		Play.Run("frames 80");
 		Assert.NotNull(GameObject.Find("prefHeart(Clone)"));
-		Assert.Contains("Panel/prefNumberSprite(Clone) (-100, -169, -50) sprite imgNum_n1", Play.Run("frames 20\nlook"));	// one used, floating up
+		Transform item = GameObject.Find("prefItemSprite1(Clone)").transform;
+		Play.Run("frames 55");
+		Assert.True(item.localPosition.x > -3 && item.localPosition.y < -195);	// the item flies on to the curve's end point
+		Assert.Contains("Panel/prefNumberSprite(Clone) (-100, -169, -50) sprite imgNum_n1", Play.Run("frames 15\nlook"));	// one used, floating up
 		Play.Run("frames 580");
 		Assert.True(buttons.PressAbleFlg);
 		Assert.NotNull(GameObject.Find("prefStatusBoard(Clone)"));
@@ -146,7 +149,7 @@ public class MenuTests
 
 		Play.StartAfterTutorial("level", 9, "evolutionState", 12, "bossAppearFlg", true);
 		Assert.Contains("play Sound/bgm_003", Play.Run("frames 5"));
-		Assert.Contains("stop Sound/bgm_003", Play.Run("click SoundButton"));
+		Assert.Contains("pause Sound/bgm_003", Play.Run("click SoundButton"));
 		Assert.DoesNotContain("se_011", Play.Run("click TwitterButton"));
 		Assert.Contains("play Sound/bgm_003", Play.Run("click SoundButton"));
 		Assert.Contains("se_011", Play.Run("click TwitterButton"));

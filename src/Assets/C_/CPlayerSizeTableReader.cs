@@ -28,7 +28,7 @@ public class CPlayerSizeTableReader : CTextReader
 		
 		for( int i = 0; i < textList.Length; i++ )
 		{
-			string[] splitList = textList[i].text.Split( '\n', '\u0001' );
+			string[] splitList = textList[i].text.Split( new char[]{ '\n', '\u0001' }, System.StringSplitOptions.RemoveEmptyEntries );
 			int num = 0;
 			
 			/*	行数を数える	*/

@@ -68,7 +68,7 @@ public class CQuadraticCurve : MonoBehaviour
 		point[1] = point1;
 		point[2] = point2;
 		
-		moveX = Mathf.Abs( point[1].x - point[2].x );
+		moveX = Mathf.Abs( point[0].x - point[2].x );
 		
 		Calculate();
 	}

@@ -51,7 +51,7 @@ public class CBlackBoardController : MonoBehaviour {
 
 	public void FadeOut() {
 
-		if (alpha <= maxAlpha) {
+		if (alpha < 1f) {
 			alpha += maxAlpha / evolution.blinkFrame [0];
 			if (alpha > 1f) {
 				alpha = 1f;
@@ -70,9 +70,9 @@ public class CBlackBoardController : MonoBehaviour {
 
 	public void FadeIn() {
 
-		if (alpha <= maxAlpha) {
+		if (alpha > 0) {
 			
-			alpha += maxAlpha / evolution.blinkFrame[0];
+			alpha -= maxAlpha / evolution.blinkFrame[0];
 
 			if (alpha <= 0) {
 				alpha = 0;

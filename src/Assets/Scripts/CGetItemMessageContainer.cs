@@ -27,7 +27,7 @@ public class CGetItemMessageContainer
             probabilityValue += getItemMessageModelList[ii].probability;
 
             // contains
-            if (lotteryValue <= probabilityValue) {
+            if (lotteryValue < probabilityValue) {
                 return getItemMessageModelList[ii].messageSpriteName;
             }
         }

@@ -68,7 +68,7 @@ public class CNumberTextureGenerator : MonoBehaviour {
 			//大きさ設定
 			numSprite.transform.localScale = new Vector3(size.x,size.y,0);
 			//配置
-			numSprite.transform.localPosition = pos;
+			numSprite.transform.localPosition = new Vector3(pos.x+i*size.x,pos.y,pos.z);
 		}
 		return obj;
 	}

@@ -286,6 +286,8 @@ public class CPlayer : MyMonoBehaviour {
 			{
 				gameObject.SendMessage ("TakeDamage",SendMessageOptions.RequireReceiver);
 				gameObject.GetComponent<CBoss>().IsPlayerRide = true;
+				touchBossTrigger = true;
+				touchBossTriggerFrame = 0;
 			}
 		}
 	}

@@ -154,8 +154,8 @@ public class CTutorial2 : MonoBehaviour {
 
         if (progressController.nowState>0&&progressController.nowState != progress.progressNum) {
             startTutorial [(int)progressController.nowState].Invoke ();
-            oldProgress = progressController.nowState;
         }
+        oldProgress = progressController.nowState;
     }
 	
 

@@ -37,7 +37,7 @@ public class CFishDataReader : CTextReader {
 	protected override void LoadTable(){
 		
 		for(int c=0; c<textList.Length; c++){
-			string[] str1 = textList[c].text.Split(new char[]{'\n', '\u0001'});
+			string[] str1 = textList[c].text.Split(new char[]{'\n', '\u0001'}, System.StringSplitOptions.RemoveEmptyEntries);
 			
 			int cnt=0;
 			for(int i=0; i<str1.Length; i++){

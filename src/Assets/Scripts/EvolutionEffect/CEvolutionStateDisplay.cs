@@ -33,7 +33,7 @@ public class CEvolutionStateDisplay : MonoBehaviour
 
     private static CNumberTextureGenerator numberTextureDisplay
     {
-        get { return _numberTextureDisplay ?? (_numberTextureDisplay = GameObject.Find("GameController").GetComponent<CNumberTextureGenerator>()); }
+        get { return _numberTextureDisplay != null ? _numberTextureDisplay : (_numberTextureDisplay = GameObject.Find("GameController").GetComponent<CNumberTextureGenerator>()); }
     }
 
     #endregion

@@ -19,7 +19,7 @@ public class CExpTableReader : CTextReader
 
         for (int i = 0; i < textList.Length; ++i)    //textlist.Length == 1
         {
-            string[] textLines = textList[i].text.Split('\n', '\u0001');
+            string[] textLines = textList[i].text.Split(new char[] { '\n', '\u0001' }, System.StringSplitOptions.RemoveEmptyEntries);
 
 
             int arrayNum = 0;

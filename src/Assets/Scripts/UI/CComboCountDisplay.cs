@@ -9,7 +9,7 @@ public class CComboCountDisplay : MonoBehaviour {
     int childCount;
     float alpha = 1.0f;
 
-    GameObject tarGetDropGenerator { set { _tarGetDropGenerator = value; } }
+    public GameObject tarGetDropGenerator { set { _tarGetDropGenerator = value; } }
 
 	// Use this for initialization
 	void Start () {

@@ -42,12 +42,12 @@ public class SoundManager : MonoBehaviour {
 		set {
 			soundFlg = value;
 			if (!value) {
-				bgm.Stop();
+				bgm.Pause();
 			}
 			bgm.mute = !value;
 			se.mute = !value;
 			if (value) {
-				bgm.Play();
+				bgm.UnPause();
 			}
 		}
 	}

@@ -482,7 +482,10 @@ public class CButtonController : MonoBehaviour {
 								cImageButton [0].SetSprite ("imgCloseButton");
 								SoundManager.Instance.PlaySE (11);
 						} else {
-								isPressFlg [0] = false;
+								CloseIllustratedReferenceBookWindow (Button.IllustratedReferenceBook);
+								if (!illustratedReferenceBookController.isAppear) {
+										isPressFlg [0] = false;
+								}
 								SoundManager.Instance.PlaySE (10);
 						}
 						BringDownFlag (0);

@@ -23,7 +23,7 @@ public class CButtonGenerator : MonoBehaviour {
 		}
 
 		public GameObject GenerateImageButtonOnly(string atlasName) {
-				GameObject generatedImageButton = (GameObject)Instantiate (prefImageButon, prefImageButon.transform.position, prefImageButon.transform.rotation);
+				GameObject generatedImageButton = (GameObject)Instantiate (prefImageButonOnly, prefImageButonOnly.transform.position, prefImageButonOnly.transform.rotation);
 				GameObject generatedAtlasObj = (GameObject)Instantiate (Resources.Load (atlasName, typeof(GameObject)));
 				UIAtlas generatedAtlas = generatedAtlasObj.GetComponent<UIAtlas> ();
 				UISprite buttonBackground = generatedImageButton.transform.FindChild ("Camera/Anchor/PanelButton/Image Button/Background").GetComponent<UISprite> ();

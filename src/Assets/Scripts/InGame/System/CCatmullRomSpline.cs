@@ -35,7 +35,7 @@ public class CCatmullRomSpline : MonoBehaviour {
 				//制御点p2での接線の傾きを計算
 				Vector2 m1 = (p3-p1)/2.0f;
 				int j = 0;
-				for (float i = 0.0f; i <= 1.0f; i += t) {
+				for (float i = 0.0f; j < vertexNum; i += t) {
 						float x = (2.0f*p1.x - 2.0f*p2.x + m0.x + m1.x) * i * i * i + (-3.0f * p1.x + 3.0f * p2.x - 2.0f * m0.x - m1.x) * i * i + m0.x * i + p1.x;
 						float y = (2.0f*p1.y - 2.0f*p2.y + m0.y + m1.y) * i * i * i + (-3.0f * p1.y + 3.0f * p2.y - 2.0f * m0.y - m1.y) * i * i + m0.y * i + p1.y;
 						

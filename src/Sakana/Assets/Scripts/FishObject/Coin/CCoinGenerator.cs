@@ -40,7 +40,7 @@ public class CCoinGenerator : MonoBehaviour {
         }
 
         //開始の時間から引いて、10で割ったときに余り(前回生成から10フレーム経ったか)
-        if ((frame - startGenerateFrame * _FPS.frameRate) % generateInterval * _FPS.frameRate < 1)
+        if ((frame - startGenerateFrame * _FPS.frameRate) % (generateInterval * _FPS.frameRate) < 1)
         {
             Instantiate(coinPrefab, transform.position, Quaternion.Euler(0, UnityEngine.Random.Range(0, 90), 0));
             index++;

@@ -9,7 +9,7 @@ public class CSpriteForPanel : MonoBehaviour
 
 		public void SetAtlas (string atlasName)
 		{
-				GameObject atlas = (GameObject)Instantiate (Resources.Load (atlasName, typeof(GameObject)));
+				GameObject atlas = (GameObject)Resources.Load (atlasName, typeof(GameObject));
 				UIAtlas uiAtlas = atlas.GetComponent<UIAtlas> ();
 		
 				UISprite sprite = transform.FindChild ("Sprite").GetComponent<UISprite> ();

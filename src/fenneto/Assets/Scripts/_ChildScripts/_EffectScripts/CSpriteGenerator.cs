@@ -8,7 +8,7 @@ public class CSpriteGenerator : MonoBehaviour
 		public GameObject Generate (string atlasName)
 		{
 			GameObject sprite = (GameObject)Instantiate (prefSprite, prefSprite.transform.position, prefSprite.transform.rotation);
-				GameObject atlas = (GameObject)Instantiate (Resources.Load (atlasName, typeof(GameObject)));
+				GameObject atlas = (GameObject)Resources.Load (atlasName, typeof(GameObject));
 				UIAtlas uiAtlas = atlas.GetComponent<UIAtlas> ();
 
 				UISprite uiSprite = sprite.transform.FindChild ("Camera/Anchor/Panel/Sprite").GetComponent<UISprite> ();

@@ -125,7 +125,7 @@ public class CShopGenerator : MonoBehaviour
 
 		public GameObject GenerateItemSprite (int index)
 		{
-				_itemSprite [index] = (GameObject)Instantiate (prefItemSprite [index]);
+				itemSprite [index] = (GameObject)Instantiate (prefItemSprite [index]);
 				_itemSprite [index].transform.parent = GetInstance ().transform.FindChild ("Camera/Anchor").transform;
 				_itemSprite [index].transform.localScale = new Vector3 (1, 1, 1);
 				_itemSprite [index].transform.GetChild (0).localScale = new Vector3 (60, 40, 1);
@@ -154,11 +154,11 @@ public class CShopGenerator : MonoBehaviour
 		public void DestroyPossesionNum ()
 		{
 				for (int i=0; i<=1; i++) {
-						if (_itemSprite [i]) {
+						if (itemSprite [i]) {
 								Destroy (_itemSprite [i]);
 						}
 		
-						if (_numberSprite [i]) {
+						if (numberSprite [i]) {
 								Destroy (_numberSprite [i]);
 						}
 				}
