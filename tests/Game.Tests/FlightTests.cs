@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -23,6 +24,8 @@ public class FlightTests
 		Play.Run("frames 30\ntouch 320 480\ndrag 320 200\nframes 20");
 		Assert.Equal(PlayerState.touch, cat.state);
 		Assert.True(player.transform.position.y < -15);
+		Vector3 end = GameObject.Find("rubberGenerator").GetComponent<CLineRenderer>().VerticesList[^1];
+		Assert.True(new Vector2(end.x - player.transform.position.x, end.y - player.transform.position.y).magnitude < player.transform.localScale.y * 0.3f);	// the rubber's curve ends at the cat
 		float length = CSaveData.data.migrationLength;
 		Play.Run("release\nframes 8");
 		Assert.True(cat.state == PlayerState.moveRight || cat.state == PlayerState.moveLeft);
@@ -170,5 +173,27 @@ public class FlightTests
 		Assert.Equal(12, CSaveData.data.evolutionState);
 		Assert.Equal(60, CSaveData.data.exp);
 		Assert.Equal(1f, Time.timeScale);
+	}
+
+	// job 5 and 7: the fish, exp and size tables are read whole, with a blank line between their rows too
+	[Fact]
+	public void TablesAreReadPastBlankLines()
+	{
+		Play.StartAfterTutorial();
+		GameObject gc = GameObject.Find("GameController");
+		string[] names = { "fishData", "expTable", "playerSizeTable" };
+		Component[] readers = { gc.GetComponent<CFishDataReader>(), gc.GetComponent<CExpTableReader>(), player.GetComponent<CPlayerSizeTableReader>() };
+		for (int i = 0; i < 3; i++)
+		{
+			TextAsset gap = new TextAsset();
+			gap.text = ((TextAsset)Resources.Load(names[i], typeof(TextAsset))).text.Replace("\n", "\n\n");
+			Resources.Register(names[i], gap);
+			readers[i].GetType().GetMethod(i == 2 ? "Awake" : "Start", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(readers[i], null);
+		}
+		CFishDataReader.tagFishData[] fish = (CFishDataReader.tagFishData[])gc.GetComponent<CFishDataReader>().fishList[0];
+		Assert.Equal(5, fish.Length);
+		Assert.Equal(new Vector2(10, 20), fish[4].Pos);
+		Assert.Equal(200, gc.GetComponent<CExpController>().ExpTable[9]);
+		Assert.Equal(19, player.GetComponent<CPlayerSizeTableReader>().SizeList.Count);
 	}
 }
