@@ -47,13 +47,13 @@ public class CMessageBoardGenerator : MonoBehaviour {
 	//getter
 	private static CWindowBoardController windowBoardController{
 		get{
-			return _windowBoardController ?? (_windowBoardController = GameObject.Find("GameController").GetComponent<CWindowBoardController>());
+			return _windowBoardController != null ? _windowBoardController : (_windowBoardController = GameObject.Find("GameController").GetComponent<CWindowBoardController>());
 		}
 	}
 
 	private static CLabelGenerator labelGenerator{
 		get{
-			return _labelGenerator ?? (_labelGenerator = GameObject.Find("GameController").GetComponent<CLabelGenerator>());
+			return _labelGenerator != null ? _labelGenerator : (_labelGenerator = GameObject.Find("GameController").GetComponent<CLabelGenerator>());
 		}
 	}
 }
