@@ -10,7 +10,7 @@ public class FeverTests
 	static int Count(string tag) { return GameObject.FindGameObjectsWithTag(tag).Length; }
 	static bool Grabbed() { return GameObject.Find("player").GetComponent<DragScript>().IsDrag; }
 
-	// job 8: the rare fish starts fever; coins and stones fall, caught coins are counted, then become exp, and fever ends
+	// the rare fish starts fever; coins and stones fall, caught coins are counted, then become exp, and fever ends
 	[Fact]
 	public void RareFishStartsFeverAndCaughtCoinsBecomeExp()
 	{
@@ -39,7 +39,7 @@ public class FeverTests
 		Assert.Null(GameObject.Find("prefNowMoney(Clone)"));
 	}
 
-	// job 9: a stone on the cat pauses play and lets go of the cat, no grab until the effect ends; then stones and drops are gone
+	// a stone on the cat pauses play and lets go of the cat, no grab until the effect ends; then stones and drops are gone
 	[Fact]
 	public void StoneHitLetsGoOfTheCatAndClearsTheDrops()
 	{
@@ -64,7 +64,7 @@ public class FeverTests
 		Assert.True(Grabbed());
 	}
 
-	// job 10: the boss of a final form shows the attack gauge; a pull lets the cat pass through and hurt it, then it bounces;
+	// the boss of a final form shows the attack gauge; a pull lets the cat pass through and hurt it, then it bounces;
 	// at 0 hp the boss goes and the ending starts
 	[Fact]
 	public void BossIsHurtOnlyAfterAPullAndItsDeathStartsTheEnding()
@@ -92,7 +92,7 @@ public class FeverTests
 		Assert.NotNull(GameObject.Find("prefEnding(Clone)"));
 	}
 
-	// job 11: the ending, then the true ending; the cat falls, the rubber is rebuilt, play goes on and the game is saved
+	// the ending, then the true ending; the cat falls, the rubber is rebuilt, play goes on and the game is saved
 	[Fact]
 	public void EndingsPlayThroughAndPlayGoesOnSaved()
 	{

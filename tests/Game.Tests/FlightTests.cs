@@ -16,7 +16,7 @@ public class FlightTests
 		GameObject.Find("GameController").GetComponent<CDropGeneratorGenerator>().GenerateDropGenerator(player.transform.position, num, kind, 0);
 	}
 
-	// job 4: pulled down the cat follows the finger (touch), let go it flies up
+	// pulled down the cat follows the finger (touch), let go it flies up
 	[Fact]
 	public void PulledAndLetGoTheCatFlies()
 	{
@@ -34,7 +34,7 @@ public class FlightTests
 		Assert.Equal(-2f, player.transform.position.z);
 	}
 
-	// job 4: a touch on the cat above the nail does not grab it
+	// a touch on the cat above the nail does not grab it
 	[Fact]
 	public void TouchAboveTheNailDoesNotGrab()
 	{
@@ -48,7 +48,7 @@ public class FlightTests
 		Assert.NotEqual(PlayerState.touch, cat.state);
 	}
 
-	// job 5: a fish in the flight path is eaten: combo, attack point, hit pause, exp, drops, effect
+	// a fish in the flight path is eaten: combo, attack point, hit pause, exp, drops, effect
 	[Fact]
 	public void FlyingCatEatsAFish()
 	{
@@ -70,13 +70,13 @@ public class FlightTests
 		Assert.True(GameObject.Find("prefBoneEffect(Clone)") != null || GameObject.Find("prefFishBoneEffect(Clone)") != null);
 	}
 
-	// job 5: an eaten fish comes back only when its time has passed (the first place after 5 seconds)
+	// an eaten fish comes back only when its time has passed (the first place after 5 seconds)
 	[Fact]
 	public void FishComeBackAfterTheirTime()
 	{
 		long now = DateTime.Now.Ticks;
-		object[] save = new object[28];
-		for (int i = 0; i < 7; i++)
+		object[] save = new object[4 * CFishGenerateController.maxFishNum];
+		for (int i = 0; i < CFishGenerateController.maxFishNum; i++)
 		{
 			save[4 * i] = "fishAppearTime" + i; save[4 * i + 1] = (i == 0 ? now - 6 * TimeSpan.TicksPerSecond : now).ToString();
 			save[4 * i + 2] = "fishAppearFlg" + i; save[4 * i + 3] = false;
@@ -87,7 +87,7 @@ public class FlightTests
 		Assert.True(CSaveData.data.fishAppearFlg[0]);
 	}
 
-	// job 6: items change status1 with its text and give exp, coins give exp; the cat comments
+	// items change status1 with its text and give exp, coins give exp; the cat comments
 	[Fact]
 	public void PickedUpItemsAndCoins()
 	{
@@ -106,7 +106,7 @@ public class FlightTests
 		Assert.True(comment);
 	}
 
-	// job 6: status1 stays within -100..100
+	// status1 stays within -100..100
 	[Fact]
 	public void StatusIsClamped()
 	{
@@ -120,7 +120,7 @@ public class FlightTests
 		}
 	}
 
-	// job 7: the exp that fills the level evolves the cat by status1; form, size, material, book and save follow
+	// the exp that fills the level evolves the cat by status1; form, size, material, book and save follow
 	[Fact]
 	public void LevelUpEvolvesByStatus()
 	{
@@ -143,7 +143,7 @@ public class FlightTests
 		}
 	}
 
-	// job 7 and 10: evolving into a final form brings its boss at full hp, and saves it so
+	// evolving into a final form brings its boss at full hp, and saves it so
 	[Fact]
 	public void FinalFormBringsTheBoss()
 	{
@@ -161,7 +161,7 @@ public class FlightTests
 		Assert.True(PreviewLabs.PlayerPrefs.GetBool("bossAppearFlg"));
 	}
 
-	// job 7: a final form does not level up; its exp stops at the table's value
+	// a final form does not level up; its exp stops at the table's value
 	[Fact]
 	public void FinalFormDoesNotLevelUp()
 	{
@@ -175,7 +175,7 @@ public class FlightTests
 		Assert.Equal(1f, Time.timeScale);
 	}
 
-	// job 5 and 7: the fish, exp and size tables are read whole, with a blank line between their rows too
+	// the fish, exp and size tables are read whole, with a blank line between their rows too
 	[Fact]
 	public void TablesAreReadPastBlankLines()
 	{

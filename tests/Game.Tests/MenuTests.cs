@@ -14,7 +14,6 @@ public class MenuTests
 		return null;
 	}
 
-	// job 12
 	[Fact]
 	public void BookPicksAnOwnedCatStepsOverOwnedCatsAndCloses()
 	{
@@ -46,7 +45,6 @@ public class MenuTests
 		Assert.NotNull(GameObject.Find("ExpLabel"));
 	}
 
-	// job 13
 	[Fact]
 	public void RestartNoClosesYesResetsTheCatAndClearsTheField()
 	{
@@ -72,7 +70,7 @@ public class MenuTests
 		Assert.Equal("[000000]0 / 12", GameObject.Find("ExpLabel/Camera/Anchor/Panel/Label").GetComponent<UILabel>().text);
 	}
 
-	// job 14 and issue 6: the item buttons show their counts and use the item
+	// the item buttons show their counts and use the item
 	[Fact]
 	public void ItemButtonUsesTheItemOnceAtATimeAndNotWithoutOne()
 	{
@@ -107,7 +105,7 @@ public class MenuTests
 		Assert.Equal(2, CSaveData.data.status2);
 	}
 
-	// job 15 and issue 6: a refusal, then the shop's offers are back and buying works
+	// a refusal, then the shop's offers are back and buying works
 	[Fact]
 	public void ShopRefusesWithoutCoinsThenSellsWithEnough()
 	{
@@ -119,7 +117,7 @@ public class MenuTests
 		Assert.False(shop.shopFrame[0].activeInHierarchy);
 
 		Play.Run("touch 100 100\nrelease\nframes 120");
-		for (int i = 0; i < 4; i++) Assert.True(shop.shopFrame[i].transform.FindChild("purchaseButton").gameObject.activeInHierarchy);
+		for (int i = 0; i < CShopGenerator.shopFrameNum; i++) Assert.True(shop.shopFrame[i].transform.FindChild("purchaseButton").gameObject.activeInHierarchy);
 		Assert.Equal(50, CSaveData.data.money);
 
 		Play.Run("click purchaseButton 3\nframes 200\nclick prefYesButton(Clone)\nframes 2");	// 10 coins for one chicken
@@ -128,7 +126,6 @@ public class MenuTests
 		Assert.Contains("かいました", Play.Run("look"));
 	}
 
-	// job 16
 	[Fact]
 	public void TwitterButtonOpensTheTweet()
 	{
@@ -138,7 +135,6 @@ public class MenuTests
 		Assert.Contains("%23%e3%81%ad%e3%81%93", output);	// #ねこ...
 	}
 
-	// job 17
 	[Fact]
 	public void MusicFollowsTheSituationAndTheSoundButtonMutes()
 	{
@@ -155,7 +151,6 @@ public class MenuTests
 		Assert.Contains("se_011", Play.Run("click TwitterButton"));
 	}
 
-	// job 18
 	[Fact]
 	public void HudShowsExpLevelCompletionAndStatus()
 	{
@@ -169,7 +164,6 @@ public class MenuTests
 		Assert.Equal("imgNum_n1 imgNum_n0", rate[0].spriteName + " " + rate[1].spriteName);	// 2 of 19 cats: 10 %
 	}
 
-	// job 19
 	[Fact]
 	public void DebugButtonsGiveAllCatsStartTheEndingAndClearTheSave()
 	{
@@ -187,7 +181,6 @@ public class MenuTests
 		Assert.False(CSaveData.data.progressFlg[0]);
 	}
 
-	// job 20
 	[Fact]
 	public void ALevelUpIsSavedAndComesBackAtTheNextStart()
 	{

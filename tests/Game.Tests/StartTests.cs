@@ -27,7 +27,7 @@ public class StartTests
 		Play.Run(TouchTheCat() + "drag 320 350\ndrag 320 200\nframes 30\nrelease");
 	}
 
-	// job 1: a new save starts the opening; a saved game after the tutorial starts normal play
+	// a new save starts the opening; a saved game after the tutorial starts normal play
 	[Fact]
 	public void NewSaveOpensWithTheOpeningAndASavedGameGoesOn()
 	{
@@ -44,7 +44,7 @@ public class StartTests
 		Assert.Null(GameObject.Find("prefOpening(Clone)"));
 	}
 
-	// job 1: without saveDataFlg the saved values are not read: a new game
+	// without saveDataFlg the saved values are not read: a new game
 	[Fact]
 	public void ASaveWithoutItsFlagIsIgnored()
 	{
@@ -54,7 +54,7 @@ public class StartTests
 		Assert.Equal(0, CSaveData.data.level);
 	}
 
-	// job 2: two comic pages, the title, the camera pans back, then tutorial 1 with its pull guide
+	// two comic pages, the title, the camera pans back, then tutorial 1 with its pull guide
 	[Fact]
 	public void OpeningComicAndTitleLeadIntoTheTutorial()
 	{
@@ -76,7 +76,7 @@ public class StartTests
 		Assert.NotNull(GameObject.Find("prefPull(Clone)"));
 	}
 
-	// job 2: the cat can't be grabbed while the opening plays
+	// the cat can't be grabbed while the opening plays
 	[Fact]
 	public void TheCatCannotBePulledDuringTheOpening()
 	{
@@ -88,7 +88,7 @@ public class StartTests
 		Play.Run("release");
 	}
 
-	// job 3: pull, eat the fish and pick up its item, eat the UFO and live the fever, read the explanation: normal play
+	// pull, eat the fish and pick up its item, eat the UFO and live the fever, read the explanation: normal play
 	[Fact]
 	public void TheTutorialEndsInNormalPlay()
 	{
@@ -115,7 +115,7 @@ public class StartTests
 		Assert.NotNull(GameObject.Find("prefItemButton1(Clone)"));
 	}
 
-	// job 3: a UFO that is missed flies off and comes back; the tutorial waits for it
+	// a UFO that is missed flies off and comes back; the tutorial waits for it
 	[Fact]
 	public void AMissedUfoComesBack()
 	{
