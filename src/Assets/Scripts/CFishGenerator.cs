@@ -39,13 +39,13 @@ public class CFishGenerator : MonoBehaviour
 	// ランダムに表れるようにする
 	private Vector3 decideFishPos( int type ) 
 	{
-		int loopFlg = 0;
+		int loopCount = 0;
 
 		float randomX =0f;
 		float randomY =0f;
 		while( true ) {
 
-			loopFlg++;
+			loopCount++;
 
 			randomX = Random.Range( CScreen.GetWorldLeftEdge( player.transform.position.z ) , 
 			                       CScreen.GetWorldRightEdge( player.transform.position.z ) );
@@ -61,13 +61,12 @@ public class CFishGenerator : MonoBehaviour
 			                               	fishPrefab[type].transform.localScale, 
 			                               	new Vector3( randomX, randomY, 0f )  )  == false ) break;
 			
-			if( loopFlg >= 1000 ) {		
+			if( loopCount >= 1000 ) {		
 				Debug.Log( "ERROR : CFishGenerator.cs while" ); break;
 			}
 		}
 
-		Vector3 pos = new Vector3( randomX, randomY, player.transform.position.z );
-		return pos;
+		return new Vector3( randomX, randomY, player.transform.position.z );
 	}
 
 	public GameObject randomGenerate( bool isTrigger ) 

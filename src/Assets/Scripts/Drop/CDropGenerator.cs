@@ -66,8 +66,8 @@ public class CDropGenerator : MonoBehaviour {
                 }
                 else if (kind == 8)
                 {
-                    int bytedrop = UnityEngine.Random.Range(0, 2);
-                    Instantiate(dropPrefab[3 + bytedrop], transform.position, dropPrefab[3 + bytedrop].transform.rotation);
+                    int dropOffset = UnityEngine.Random.Range(0, 2);
+                    Instantiate(dropPrefab[3 + dropOffset], transform.position, dropPrefab[3 + dropOffset].transform.rotation);
                 }
             }
             else

@@ -4,9 +4,9 @@ public class CCoinCircumferenceEffect : CCircumferenceEffect {
 	// Use this for initialization
 	void Start () {
         base.Awake();
-        int combetween = UnityEngine.Random.Range(0, 2);
-        if (combetween == 0) { direction = 1; }
-        else if (combetween == 1) { direction = -1; } 
+        int random = UnityEngine.Random.Range(0, 2);
+        if (random == 0) { direction = 1; }
+        else if (random == 1) { direction = -1; } 
         else { Debug.Log("error:CCoinCircumferenceEffect"); }
 
         radius = 100;

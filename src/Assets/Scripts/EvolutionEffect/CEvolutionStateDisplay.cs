@@ -5,13 +5,13 @@ public class CEvolutionStateDisplay : MonoBehaviour
     [SerializeField]
     private GameObject prefLevel;
 
-    private static CNumberTextureGenerator _numberTextureDisplay = null;
+    private static CNumberTextureGenerator _numberTextureGenerator = null;
     private static GameObject evolutionStateDisplay;
 
 
     public void Generate(Transform parent)
     {
-        evolutionStateDisplay = numberTextureDisplay.Generate(CSaveData.data.level, 2, new Vector2(30.0f, 30.0f), parent, new Vector3(60.0f, -120.0f, -10.0f));
+        evolutionStateDisplay = numberTextureGenerator.Generate(CSaveData.data.level, 2, new Vector2(30.0f, 30.0f), parent, new Vector3(60.0f, -120.0f, -10.0f));
         evolutionStateDisplay.GetComponent<CNumberTexture>().anchorSide = UIAnchor.Side.Bottom;
 
         GameObject levelObj = (GameObject)Instantiate(prefLevel);
@@ -31,9 +31,9 @@ public class CEvolutionStateDisplay : MonoBehaviour
 
     #region private property
 
-    private static CNumberTextureGenerator numberTextureDisplay
+    private static CNumberTextureGenerator numberTextureGenerator
     {
-        get { return _numberTextureDisplay != null ? _numberTextureDisplay : (_numberTextureDisplay = GameObject.Find("GameController").GetComponent<CNumberTextureGenerator>()); }
+        get { return _numberTextureGenerator != null ? _numberTextureGenerator : (_numberTextureGenerator = GameObject.Find("GameController").GetComponent<CNumberTextureGenerator>()); }
     }
 
     #endregion

@@ -33,19 +33,19 @@ public class CExpTableReader : CTextReader
             }
 
 
-            int[] ExpHashtable = new int[arrayNum];
+            int[] expTable = new int[arrayNum];
 
-            for (int j = 0; j < ExpHashtable.Length; ++j)
+            for (int j = 0; j < expTable.Length; ++j)
             {
                 string[] eachCell = textLines[j].Split(',', '\u0001');
                 
-                ExpHashtable[j] = int.Parse(eachCell[0]);
+                expTable[j] = int.Parse(eachCell[0]);
             }
 
 
             CExpController expController = GetComponent<CExpController>();
-            expController.allocExpTable(ExpHashtable.Length);
-            expController.ExpTable = ExpHashtable;
+            expController.allocExpTable(expTable.Length);
+            expController.ExpTable = expTable;
         }
     }
 }

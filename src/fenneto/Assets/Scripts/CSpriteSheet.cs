@@ -51,7 +51,7 @@ public class CSpriteSheet : MonoBehaviour {
 		if(anim == null) return;
 		int cellNum = anim.animNumX * anim.animNumY;
 		int cell = (int)(frame / cellFrame);
-		cell = anim.isStop ? cell % cellNum : Mathf.Min(cell, cellNum - 1);	//isStopがtrueならループ
+		cell = anim.repeatFlg ? cell % cellNum : Mathf.Min(cell, cellNum - 1);	//repeatFlgがtrueならループ
 		int x = (anim.startX + cell) % anim.animNumX;
 		int y = anim.startY + cell / anim.animNumX;
 		renderer.material.SetTextureOffset("_MainTex", new Vector2((float)x / divX, 1f - (float)(y + 1) / divY));

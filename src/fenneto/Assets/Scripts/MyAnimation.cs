@@ -6,15 +6,15 @@ public class MyAnimation
 		private byte _animNumY;
 		private byte _startX;
 		private byte _startY;
-		private bool _isStop;
+		private bool _repeatFlg;
 
-		public MyAnimation (byte startX, byte startY, byte animNumX, byte animNumY, bool isStop)
+		public MyAnimation (byte startX, byte startY, byte animNumX, byte animNumY, bool repeatFlg)
 		{
 				_startX = startX;
 				_startY = startY;
 				_animNumX = animNumX;
 				_animNumY = animNumY;
-				_isStop = isStop;
+				_repeatFlg = repeatFlg;
 		}
 
 		public byte animNumX { 
@@ -41,9 +41,9 @@ public class MyAnimation
 				}
 		}
 
-		public bool isStop {
+		public bool repeatFlg {
 				get {
-						return _isStop;
+						return _repeatFlg;
 				}
 		}
 }
