@@ -176,9 +176,9 @@ public class CItemEffect : MonoBehaviour {
 		if (usedItemNum == false) {
 			CImageButtonForRoot cib = buttonController.itemButton [_pressedButtonNum].GetComponent<CImageButtonForRoot> ();
 			if (_pressedButtonNum == 0) {
-				usedItemNum = numberTextureGenerator.Generate (num,0,new Vector2(20.0f,20.0f)) as GameObject;
+				usedItemNum = numberTextureGenerator.Generate (num,0,new Vector2(20.0f,20.0f));
 			}else if(_pressedButtonNum == 1){
-				usedItemNum = numberTextureGenerator.Generate (num,1,new Vector2(20.0f,20.0f)) as GameObject;
+				usedItemNum = numberTextureGenerator.Generate (num,1,new Vector2(20.0f,20.0f));
 			}
 			else{
 				Debug.Log("ERROR: CItemEffect GenerateUsedItemNum");

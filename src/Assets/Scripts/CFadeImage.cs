@@ -57,7 +57,7 @@ public class CFadeImage : MonoBehaviour
             alpha += fadeSpeed / _FPS.frameRate;
             if (alpha >= MaxAlpha)
             {
-                alpha = 1.0f;
+                alpha = MaxAlpha;
 
                 return true;
             }

@@ -11,7 +11,7 @@ public class CFishGenerateController : MonoBehaviour
 
 	tagFish[] fishArray;
 	tagFish[] FishArray { 
-		get{ return fishArray ?? ( fishArray = new tagFish[7] ); }
+		get{ return fishArray ?? ( fishArray = new tagFish[maxFishNum] ); }
 	}
 
 	CFishGenerator generator = null;
@@ -112,7 +112,7 @@ public class CFishGenerateController : MonoBehaviour
 		if(Time.timeScale !=0 && feverModeController.feverFlg == false ) {
 			if( FishNum < maxFishNum ) {
 
-				for(int ii = 0; ii < 7;ii++ ) {
+				for(int ii = 0; ii < maxFishNum;ii++ ) {
 					if( FishArray[ii].Obj == null) {
 						if( ( System.DateTime.Now.Ticks - FishArray[ii].GenerateTime ) / 10000000 >= revivalSecond[ii] ) {
 							FishNum ++;
@@ -199,10 +199,10 @@ public class CFishGenerateController : MonoBehaviour
 	}
 
 	public int GetFishNum() {
-		int ii = 0;
+		int count = 0;
 		for(int i = 0; i < maxFishNum; i++ ) {
-			if( FishArray[i].Obj != null ) ii++;
+			if( FishArray[i].Obj != null ) count++;
 		}
-		return ii;
+		return count;
 	}
 }

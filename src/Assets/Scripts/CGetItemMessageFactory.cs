@@ -20,8 +20,7 @@ public static class CGetItemMessageFactory {
     }
 
     private static GameObject CreateMessageInstance() {
-		GameObject catCommentObject = Object.Instantiate(prefMessage) as GameObject;
-        return catCommentObject;
+		return Object.Instantiate(prefMessage) as GameObject;
     }
 
     private static GameObject SetSprite(GameObject catCommentObject, string spriteName) {

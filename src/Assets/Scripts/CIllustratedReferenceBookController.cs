@@ -24,7 +24,7 @@ public class CIllustratedReferenceBookController : MonoBehaviour {
     public NoParamMethod[] buttonMethod;
 
     void Start() {
-        buttonMethod = new NoParamMethod[19];
+        buttonMethod = new NoParamMethod[windowMax];
         buttonMethod[0] = m0;
         buttonMethod[1] = m1;
         buttonMethod[2] = m2;
@@ -50,7 +50,7 @@ public class CIllustratedReferenceBookController : MonoBehaviour {
 
         // WindowArray生成
         windowArray = generator.Generate(
-            19,
+            windowMax,
             new Vector2(-110f, 170f),
             new Vector2(5, 5),
             new Vector2(40, 40),
@@ -68,7 +68,7 @@ public class CIllustratedReferenceBookController : MonoBehaviour {
 
     private void InitWindowTable() {
         windowTable = new tagWindowTable[tabNum][];
-        windowTable[0] = new tagWindowTable[19];
+        windowTable[0] = new tagWindowTable[windowMax];
         windowTable[0][0] = GenerateWindowTable("cat", 0);
         windowTable[0][1] = GenerateWindowTable("cat", 1);
         windowTable[0][2] = GenerateWindowTable("cat", 2);
@@ -88,7 +88,7 @@ public class CIllustratedReferenceBookController : MonoBehaviour {
         windowTable[0][16] = GenerateWindowTable("cat", 16);
         windowTable[0][17] = GenerateWindowTable("cat", 17);
         windowTable[0][18] = GenerateWindowTable("cat", 18);
-        windowTable[1] = new tagWindowTable[19];
+        windowTable[1] = new tagWindowTable[windowMax];
         windowTable[1][0] = GenerateWindowTable("treasure", 0);
         windowTable[1][1] = GenerateWindowTable("treasure", 1);
         windowTable[1][2] = GenerateWindowTable("treasure", 2);

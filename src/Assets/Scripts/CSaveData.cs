@@ -47,7 +47,7 @@ public class SaveData
 		evolutionState = (int)EvolutionState.initial;
 		migrationLength = 0;
 		attackPoint = 0;
-		bossHp = 100;
+		bossHp = CBossController.MaxHp;
 		bossAppearFlg = false;
 
 		itemNum = new int[2];
@@ -84,9 +84,9 @@ public class SaveData
 			progressFlg[i] = false;
 		}
 
-		fishAppearTime = new string[7];
-		fishAppearFlg = new bool[7];
-		for( int i=0; i<7; i++ )
+		fishAppearTime = new string[CFishGenerateController.maxFishNum];
+		fishAppearFlg = new bool[CFishGenerateController.maxFishNum];
+		for( int i=0; i<CFishGenerateController.maxFishNum; i++ )
 		{
 			fishAppearTime[i] = "0";
 			fishAppearFlg[i] = false;

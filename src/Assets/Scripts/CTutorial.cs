@@ -174,7 +174,7 @@ public class CTutorial : MonoBehaviour {
 	}
 
 	private void Init2(){
-		for (int i = 0; i < 2; i++) {
+		for (int i = 0; i < CButtonController.itemButtonNum; i++) {
 			buttonController.ButtonPressAbleFlg [i] = false;
 		}
 		if (fish1 == null) {
@@ -204,7 +204,7 @@ public class CTutorial : MonoBehaviour {
 	}
 
 	private void Init3(){
-		for (int i = 0; i < 2; i++) {
+		for (int i = 0; i < CButtonController.itemButtonNum; i++) {
 			buttonController.ButtonPressAbleFlg [i] = false;
 		}
 		fish2 = new GameObject[3];
@@ -242,7 +242,7 @@ public class CTutorial : MonoBehaviour {
         startFeverFlg = false;
 	}
     private void Init4(){
-		for (int i = 0; i < 2; i++) {
+		for (int i = 0; i < CButtonController.itemButtonNum; i++) {
 			buttonController.ButtonPressAbleFlg [i] = false;
 		}
 		frame = 0;
@@ -271,7 +271,7 @@ public class CTutorial : MonoBehaviour {
 		frame = 0;
 	}
 	private void InitLast(){
-		for (int i = 0; i < 2; i++) {
+		for (int i = 0; i < CButtonController.itemButtonNum; i++) {
 			buttonController.ButtonPressAbleFlg [i] = false;
 		}
 		windowBoardGenerator.Generate ();
@@ -291,19 +291,19 @@ public class CTutorial : MonoBehaviour {
 		}
 	}
 	private void FinishLast(){
-		for (int i = 0; i < 2; i++) {
+		for (int i = 0; i < CButtonController.itemButtonNum; i++) {
 			buttonController.ButtonPressAbleFlg [i] = true;
 		}
-		for (int i = 0; i < 2; i++) {
+		for (int i = 0; i < CButtonController.itemButtonNum; i++) {
 			buttonController.ItemButtonPressAbleFlg [i] = true;
 		}
 		buttonController.SetNormalButton ();
 	}
 	private void InitFinish(){
-		for (int i = 0; i < 2; i++) {
+		for (int i = 0; i < CButtonController.itemButtonNum; i++) {
 			buttonController.ButtonPressAbleFlg [i] = true;
 		}
-		for (int i = 0; i < 2; i++) {
+		for (int i = 0; i < CButtonController.itemButtonNum; i++) {
 			buttonController.ItemButtonPressAbleFlg [i] = true;
 		}
 		buttonController.SetNormalButton ();

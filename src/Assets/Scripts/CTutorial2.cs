@@ -200,7 +200,7 @@ public class CTutorial2 : MonoBehaviour {
         generateCoinFlg = false;
         generateGetCoinFlg = false;
         coinGetFlg=false;
-		for (int i = 0; i < 2; i++) {
+		for (int i = 0; i < CButtonController.itemButtonNum; i++) {
 			buttonController.ButtonPressAbleFlg [i] = false;
 		}
 		if (fish1 == null) {
@@ -247,7 +247,7 @@ public class CTutorial2 : MonoBehaviour {
 	}
 
 	private void Init3(){
-		for (int i = 0; i < 2; i++) {
+		for (int i = 0; i < CButtonController.itemButtonNum; i++) {
 			buttonController.ButtonPressAbleFlg [i] = false;
 		}
 		fish2 = new GameObject[3];
@@ -285,7 +285,7 @@ public class CTutorial2 : MonoBehaviour {
         startFeverFlg = false;
 	}
     private void Init4(){
-		for (int i = 0; i < 2; i++) {
+		for (int i = 0; i < CButtonController.itemButtonNum; i++) {
 			buttonController.ButtonPressAbleFlg [i] = false;
 		}
 		frame = 0;
@@ -327,7 +327,7 @@ public class CTutorial2 : MonoBehaviour {
     private void FinishExplanation(){
     }
 	private void InitLast(){
-		for (int i = 0; i < 2; i++) {
+		for (int i = 0; i < CButtonController.itemButtonNum; i++) {
 			buttonController.ButtonPressAbleFlg [i] = false;
 		}
 		buttonController.ChangeButtonIndicate (1, true);
@@ -338,19 +338,19 @@ public class CTutorial2 : MonoBehaviour {
         progressController.CheckNowProgress ();
 	}
 	private void FinishLast(){
-		for (int i = 0; i < 2; i++) {
+		for (int i = 0; i < CButtonController.itemButtonNum; i++) {
 			buttonController.ButtonPressAbleFlg [i] = true;
 		}
-		for (int i = 0; i < 2; i++) {
+		for (int i = 0; i < CButtonController.itemButtonNum; i++) {
 			buttonController.ItemButtonPressAbleFlg [i] = true;
 		}
 		buttonController.SetNormalButton ();
 	}
 	private void InitFinish(){
-		for (int i = 0; i < 2; i++) {
+		for (int i = 0; i < CButtonController.itemButtonNum; i++) {
 			buttonController.ButtonPressAbleFlg [i] = true;
 		}
-		for (int i = 0; i < 2; i++) {
+		for (int i = 0; i < CButtonController.itemButtonNum; i++) {
 			buttonController.ItemButtonPressAbleFlg [i] = true;
 		}
 		buttonController.SetNormalButton ();

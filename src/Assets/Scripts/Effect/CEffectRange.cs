@@ -34,7 +34,6 @@ public class CEffectRange : MonoBehaviour {
 
     GameObject Generate(byte index)
     {
-        GameObject obj = (GameObject)Instantiate(prefEffect[index]);
-        return obj;
+        return (GameObject)Instantiate(prefEffect[index]);
     }
 }

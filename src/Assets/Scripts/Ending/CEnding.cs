@@ -117,7 +117,7 @@ public class CEnding : MonoBehaviour {
                 //プレイヤーを発射状態に戻す
                 GameObject player = GameObject.Find("player");
                 player.transform.position = player.GetComponent<CPlayer>().defaultPos;
-                player.transform.rotation = Quaternion.Euler(0, 0, LogoFrame);
+                player.transform.rotation = Quaternion.Euler(0, 0, 180.0f);
                 player.GetComponent<DragScript>().OnMouseUp();
 
                 //ラバー発射役がつかんでいたら、物理を止める
@@ -157,8 +157,6 @@ public class CEnding : MonoBehaviour {
     {
         Vector3 pos = new Vector3(0, 0, -13);
 
-        GameObject returnValue = (GameObject)Instantiate(prefLogo, pos, prefLogo.transform.rotation);
-
-        return returnValue;
+        return (GameObject)Instantiate(prefLogo, pos, prefLogo.transform.rotation);
     }
 }

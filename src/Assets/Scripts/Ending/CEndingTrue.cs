@@ -228,9 +228,7 @@ public class CEndingTrue : MonoBehaviour
 
     private GameObject GenerateLogo(Vector3 pos)
     {
-        GameObject obj = (GameObject)Instantiate(prefLogo, pos, Quaternion.Euler(0, 0, 180.0f));
-
-        return obj;
+        return (GameObject)Instantiate(prefLogo, pos, Quaternion.Euler(0, 0, 180.0f));
     }
 
     public void DestroyImage()

@@ -60,34 +60,22 @@ public class CScreen : MonoBehaviour {
 	
 	public static float GetWorldLeftEdge(float z)
 	{
-		float worldLeftEdge;
-		worldLeftEdge = Camera.main.ScreenToWorldPoint(new Vector3(0, 0, z - Camera.main.transform.position.z)).x;
-		
-		return worldLeftEdge;
+		return Camera.main.ScreenToWorldPoint(new Vector3(0, 0, z - Camera.main.transform.position.z)).x;
 	}
 	
 	public static float GetWorldRightEdge(float z)
 	{
-		float worldRightEdge;
-		worldRightEdge = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, 0, z - Camera.main.transform.position.z)).x;
-		
-		return worldRightEdge;
+		return Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, 0, z - Camera.main.transform.position.z)).x;
 	}
 	
 	public static float GetWorldTopEdge(float z)
 	{
-		float worldTopEdge;
-		worldTopEdge = Camera.main.ScreenToWorldPoint(new Vector3(0, Screen.height, z - Camera.main.transform.position.z)).y;
-		
-		return worldTopEdge;
+		return Camera.main.ScreenToWorldPoint(new Vector3(0, Screen.height, z - Camera.main.transform.position.z)).y;
 	}
 	
 	public static float GetWorldBottomEdge(float z)
 	{
-		float worldBottomEdge;
-		worldBottomEdge = Camera.main.ScreenToWorldPoint(new Vector3(0, 0, z - Camera.main.transform.position.z)).y;
-		
-		return worldBottomEdge;
+		return Camera.main.ScreenToWorldPoint(new Vector3(0, 0, z - Camera.main.transform.position.z)).y;
 	}
 
 

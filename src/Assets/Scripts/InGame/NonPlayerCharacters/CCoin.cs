@@ -26,10 +26,9 @@ public class CCoin : MonoBehaviour {
 			transform.rotation = Quaternion.Euler (transform.rotation.eulerAngles.x, transform.rotation.eulerAngles.y + rotationSpeed * Time.timeScale, transform.rotation.eulerAngles.z);
 		}
 
-		bool[] isOutScreen = new bool[4];
-		isOutScreen = CScreen.CheckScreenOut(this.gameObject, true);
+		bool[] isOutScreen = CScreen.CheckScreenOut(this.gameObject, true);
 		
-		if(isOutScreen[3]){ 
+		if(isOutScreen[(int)Direction.down]){ 
 			Destroy(this.gameObject);
 		}
 	}

@@ -142,7 +142,7 @@ public class CButtonController : MonoBehaviour {
 		private GameObject playerRenderer {
 				get { 
 						if (_playerRenderer == null) {
-								_playerRenderer = (GameObject)GameObject.Find ("playerRenderer");
+								_playerRenderer = GameObject.Find ("playerRenderer");
 						}
 						return _playerRenderer; 
 				}
@@ -424,7 +424,7 @@ public class CButtonController : MonoBehaviour {
 	{
 				numberField[itemIndex] = numberTextureGenerator.Generate (CSaveData.data.itemNum [itemIndex], itemIndex, new Vector3 (10.0f, 20.0f));
 				GameObject obj = itemButton [itemIndex].transform.FindChild("Camera/Anchor/PanelButton/Image Button").gameObject;
-				((Transform)numberField [itemIndex].transform.FindChild ("Camera/Anchor/Panel")).transform.localPosition = new Vector3 (obj.transform.localPosition.x, obj.transform.localPosition.y, -3.0f);
+				numberField [itemIndex].transform.FindChild ("Camera/Anchor/Panel").transform.localPosition = new Vector3 (obj.transform.localPosition.x, obj.transform.localPosition.y, -3.0f);
 	}
 
 	private void PressTwitterButton()
@@ -432,7 +432,7 @@ public class CButtonController : MonoBehaviour {
 		if (pressAbleFlg && buttonPressAbleFlg [1]) {
 			int index = Random.Range (0, twitterText.Length);
 			string url = "https://twitter.com/intent/tweet?&text={0}";
-			string tweetURL = string.Format (url, WWW.EscapeURL (twitterText[index] + " http://catapp.example/" + " #ねこをひっぱるやつ", System.Text.Encoding.GetEncoding ("UTF-8")));
+			string tweetURL = string.Format (url, WWW.EscapeURL (twitterText[index] + " " + TWEET_APPEND_URL + " #ねこをひっぱるやつ", System.Text.Encoding.GetEncoding ("UTF-8")));
 			Application.OpenURL (tweetURL);
 			SoundManager.Instance.PlaySE (11);
 		}

@@ -49,7 +49,7 @@ public class CCameraController : MonoBehaviour {
 		private GameObject player {
 				get { 
 						if (!_player) {
-								_player = (GameObject)GameObject.Find ("playerRenderer");
+								_player = GameObject.Find ("playerRenderer");
 						}
 						return _player; 
 				}

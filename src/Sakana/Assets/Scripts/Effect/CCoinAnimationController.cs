@@ -7,9 +7,9 @@ public class CCoinAnimationController : MonoBehaviour {
     private CSpriteSheet spriteSheet{get{return _spriteSheet ?? (_spriteSheet = GetComponent<CSpriteSheet>());}}
  
 	public void Start () {
-        spriteSheet.AnimationNum = (byte)1;
+        spriteSheet.AnimationNum = 1;
         spriteSheet.myAnimation[0] = new MyAnimation( (byte)UnityEngine.Random.Range(0,4),0,4,1,true);
-        spriteSheet.SetAnimation((byte)0);
+        spriteSheet.SetAnimation(0);
 	}
 	
 }

@@ -44,7 +44,7 @@ public class CEndingController : MonoBehaviour {
             //換算
             switch (endingType)
             {
-                case 2:
+                case (sbyte)CTodoCatch.TODO_ATTACK:
                     i = 0;
                     break;
             }
@@ -91,11 +91,9 @@ public class CEndingController : MonoBehaviour {
 
     bool CheckNextEnding()
     {
-        sbyte i = endingType;
-
-        switch (i)
+        switch (endingType)
         {
-            case 2:
+            case (sbyte)CTodoCatch.TODO_ATTACK:
                 endingType = 1;
                 break;
 

@@ -34,7 +34,7 @@ public class CIllustratedReferenceBookGenerator : MonoBehaviour {
         imageButtonBackGround.transform.localScale = new Vector3(scale.x, scale.y, 0);
         nestpanelImageButton.transform.localScale = new Vector3(1, 1, 0);
         for(int i = 0; i < windowNum; i++) {
-            obj[(int)i] = (GameObject)Instantiate(prefWindow, prefWindow.transform.position, prefWindow.transform.rotation);
+            obj[i] = (GameObject)Instantiate(prefWindow, prefWindow.transform.position, prefWindow.transform.rotation);
             Vector3 newVector = pos[i];
 
             CSprite sprite = obj[i].transform.FindChild("Camera/Anchor/Panel/Image Button").GetComponent<CSprite>();

@@ -49,7 +49,7 @@ public class CShopFrame : MonoBehaviour
 						}
 				}
 
-				if ((int)progressController.nowState >= 6) {
+				if (progressController.nowState >= progress.afterEnding) {
 						if (!pressedFlg) {
 								if (CheckPressAble ()) {
 										Blink ();

@@ -62,7 +62,7 @@ public class CShopGenerator : MonoBehaviour
 				shopFrame [2].transform.localScale = new Vector3 (1, 1, 1);
 				shopFrame [3].transform.localScale = new Vector3 (1, 1, 1);
 
-				for (int i=0; i<4; i++) {
+				for (int i=0; i<shopFrameNum; i++) {
 						shopFrame [i].GetComponent<CShopFrame> ().number = i;
 						shopFrame [i].GetComponent<CShopFrame> ().animTurnNum = i;
 						shopFrame [i].transform.GetChild (0).GetComponent<UIButtonMessage> ().enabled = true;
@@ -98,7 +98,7 @@ public class CShopGenerator : MonoBehaviour
 				shopFrame [2].transform.localPosition = new Vector3 (-320,  20, -1);
 				shopFrame [3].transform.localPosition = new Vector3 (-320, -50, -1);
 		
-				for (int i=0; i<4; i++) {
+				for (int i=0; i<shopFrameNum; i++) {
 						shopFrame [i].GetComponent<CShopFrame> ().number = i;
 						shopFrame [i].GetComponent<CShopFrame> ().animTurnNum = i;
 						shopFrame [i].GetComponent<CShopFrame> ().pressedFlg = false;
@@ -110,7 +110,7 @@ public class CShopGenerator : MonoBehaviour
 
 		public void Disappear ()
 		{
-				for (int i=0; i<4; i++) {
+				for (int i=0; i<shopFrameNum; i++) {
 						shopFrame [i].transform.FindChild ("purchaseButton").gameObject.active = false;
 						shopFrame [i].active = false;
 				}
@@ -135,8 +135,7 @@ public class CShopGenerator : MonoBehaviour
 	
 		public void DestroyShop ()
 		{
-				GameObject shop = _shop;
-				Destroy (shop);
+				Destroy (_shop);
 
 				for (int i=0; i<= 1; i++) {
 						if (_numberSprite [i]) {
@@ -166,7 +165,7 @@ public class CShopGenerator : MonoBehaviour
 
 		public GameObject[] shopFrame {
 				get {
-						return _shopFrame ?? (_shopFrame = new GameObject[4]);
+						return _shopFrame ?? (_shopFrame = new GameObject[shopFrameNum]);
 				}
 		}
 
