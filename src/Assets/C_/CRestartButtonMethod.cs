@@ -144,20 +144,20 @@ public class CRestartButtonMethod : MonoBehaviour
 		//生成したfishを削除
 		fishGenerateController.DestroyAllFish();
 		
-		GameObject[] array = GameObject.FindGameObjectsWithTag( "coin" );
-		foreach( GameObject obj in array )
+		GameObject[] coins = GameObject.FindGameObjectsWithTag( "coin" );
+		foreach( GameObject obj in coins )
 		{
 			Destroy( obj );
 		}
 		
-		GameObject[] array2 = GameObject.FindGameObjectsWithTag( "item1" );
-		foreach( GameObject obj in array2 )
+		GameObject[] item1s = GameObject.FindGameObjectsWithTag( "item1" );
+		foreach( GameObject obj in item1s )
 		{
 			Destroy( obj );
 		}
 		
-		GameObject[] array3 = GameObject.FindGameObjectsWithTag( "item2" );
-		foreach( GameObject obj in array3 )
+		GameObject[] item2s = GameObject.FindGameObjectsWithTag( "item2" );
+		foreach( GameObject obj in item2s )
 		{
 			Destroy( obj );
 		}
@@ -166,8 +166,8 @@ public class CRestartButtonMethod : MonoBehaviour
 		feverModeController.ForcedTermination();
 
 		//ドロップアイテムジェネレーターを削除
-		GameObject[] array4 = GameObject.FindGameObjectsWithTag( "dropGenerator" );
-		foreach( GameObject obj in array4 )
+		GameObject[] dropGenerators = GameObject.FindGameObjectsWithTag( "dropGenerator" );
+		foreach( GameObject obj in dropGenerators )
 		{
 			Destroy( obj );
 		}
@@ -181,8 +181,8 @@ public class CRestartButtonMethod : MonoBehaviour
 		}
 		
 		
-		GameObject[] ray = GameObject.FindGameObjectsWithTag( "attackGauge" );
-		foreach( GameObject obj in ray )
+		GameObject[] attackGauges = GameObject.FindGameObjectsWithTag( "attackGauge" );
+		foreach( GameObject obj in attackGauges )
 		{
 			Destroy( obj );
 		}

@@ -34,7 +34,7 @@ public class CBackGroundController : MonoBehaviour {
 
 	void Update () {
 
-		if (backGroundIndex == 0) {
+		if (backGroundIndex == BackGroundColor.normal) {
 			if(BackGround.transform.rotation.z != 0) {
 				BackGround.transform.rotation = Quaternion.Euler(0, 0, 0);
 			}
@@ -43,7 +43,7 @@ public class CBackGroundController : MonoBehaviour {
 		frame++;
 
 		if (frame >= 180f * _FPS.frameRate && backGroundIndex == 1) {
-			ChangeBackGround(0);
+			ChangeBackGround(BackGroundColor.normal);
 		}
 
 		if (BackGround.transform.localScale.magnitude <= 1f) {

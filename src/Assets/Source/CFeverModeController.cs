@@ -205,7 +205,7 @@ public class CFeverModeController : MonoBehaviour {
 		if(Time.timeScale != 0.0f)
 		{
 			//出現パターン変更カウンター
-			time = ((float)1.0f/ _FPS.frameRate);
+			time = (1.0f/ _FPS.frameRate);
 			directionFrame += time;
 			dropFrame += time;
 			stoneDropFrame += time;

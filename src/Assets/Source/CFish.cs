@@ -170,7 +170,7 @@ public class CFish : MonoBehaviour {
 	private void Wait(){		//特定時間経過後、方向を決める
 		
 		//経過フレーム
-		frame += ((float)1.0f/ _FPS.frameRate);
+		frame += (1.0f/ _FPS.frameRate);
 		
 		//特定時間経過後処理に入る
 		if (frame >= waitFrame){
@@ -180,24 +180,23 @@ public class CFish : MonoBehaviour {
 			float dir1 = 0;
 			float dir2 = 0;
 			
-			bool checkDir0 = false;
-			bool checkDir1 = false;
-			bool checkDir2 = false;
-			bool checkDir3 = false;
-			bool[] checkDir = new bool[4];
-			checkDir = CScreen.CheckScreenOut(gameObject,true);
-			checkDir0 = checkDir[0];
-			checkDir1= checkDir[1];
-			checkDir2 = checkDir[2];
-			checkDir3 = checkDir[3];
+			bool outLeft = false;
+			bool outRight = false;
+			bool outTop = false;
+			bool outBottom = false;
+			bool[] checkDir = CScreen.CheckScreenOut(gameObject,true);
+			outLeft = checkDir[(int)Direction.left];
+			outRight= checkDir[(int)Direction.right];
+			outTop = checkDir[(int)Direction.up];
+			outBottom = checkDir[(int)Direction.down];
 
 			//移動方向を制限（単位はπ）
-			if (checkDir0 == true){
-				if(checkDir2 == true) {
+			if (outLeft == true){
+				if(outTop == true) {
 					dir1 = 1.5f;
 					dir2 = 2.0f;
 				}
-				else if(checkDir3 == true) {
+				else if(outBottom == true) {
 					dir1 = 0.0f;
 					dir2 = 0.5f;
 				}
@@ -206,12 +205,12 @@ public class CFish : MonoBehaviour {
 					dir2 = 2.5f;
 				}
 			}
-			else if (checkDir1== true){
-				if(checkDir2 == true) {
+			else if (outRight== true){
+				if(outTop == true) {
 					dir1 = 1.0f;
 					dir2 = 1.5f;
 				}
-				else if(checkDir3 == true) {
+				else if(outBottom == true) {
 					dir1 = 0.5f;
 					dir2 = 1.0f;
 				}
@@ -220,11 +219,11 @@ public class CFish : MonoBehaviour {
 					dir2 = 1.5f;
 				}
 			}
-			else if (checkDir2 == true) {
+			else if (outTop == true) {
 				dir1 = 1.0f;
 				dir2 = 2.0f;
 			}
-			else if (checkDir3 == true) {
+			else if (outBottom == true) {
 				dir1 = 0.0f;
 				dir2 = 1.0f;
 			}

@@ -52,8 +52,8 @@ public class CFishDataReader : CTextReader {
 				
 				string[] str2= str1[i].Split(new char[]{',', '\u0001'});
 
-				t[i].Type = byte.Parse(str2[0].ToString());
-				t[i].Pos = new Vector2( float.Parse(str2[1].ToString()), float.Parse(str2[2].ToString()));
+				t[i].Type = byte.Parse(str2[0]);
+				t[i].Pos = new Vector2( float.Parse(str2[1]), float.Parse(str2[2]));
 				
 			}
 			
@@ -65,9 +65,7 @@ public class CFishDataReader : CTextReader {
 
 	public int[] GetFishProbabilutyTable(){
 
-		int[] returnValue = new int[]{ 350, 300, 300, 50 };
-
-		return returnValue;
+		return new int[]{ 350, 300, 300, 50 };
 	}
 
 	

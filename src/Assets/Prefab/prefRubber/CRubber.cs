@@ -59,7 +59,7 @@ public class CRubber : MonoBehaviour {
 			                                             				mainNail.transform.localScale.y * 0.5f - rubber.transform.localScale.y * i, 
 			                                                            mainNail.transform.localPosition.z);
 
-			SpringJoint spring = rubber.AddComponent<SpringJoint>() as SpringJoint;
+			SpringJoint spring = rubber.AddComponent<SpringJoint>();
 			if(i == 0)
 			{
 				spring.connectedBody = mainNail.rigidbody;
@@ -78,7 +78,7 @@ public class CRubber : MonoBehaviour {
 		                                             rubberList[rubberNum-1].transform.localPosition.y - rubberpieceHeight,
 		                                             -2f);
 
-		FixedJoint joint  = player.AddComponent<FixedJoint>() as FixedJoint;
+		FixedJoint joint  = player.AddComponent<FixedJoint>();
 		joint.connectedBody = rubberList[rubberNum-1].rigidbody;
 
 		removeTension ();

@@ -118,7 +118,7 @@ public class CProgressController : MonoBehaviour
 	
 	void Update()
 	{
-		if( 0 < _nowState && _nowState < progress.afterEnding &&
+		if( progress.angie < _nowState && _nowState < progress.afterEnding &&
 			!tutorial )
 		{
 			tutorial = tutorialGenerator.Generate();

@@ -7,7 +7,6 @@ public class CRestartButtonGenerator : MonoBehaviour
 	
 	public GameObject generate()
 	{
-		GameObject restartButton = ( GameObject )Instantiate( prefRestartButton );
-		return restartButton;		
+		return ( GameObject )Instantiate( prefRestartButton );
 	}
 }

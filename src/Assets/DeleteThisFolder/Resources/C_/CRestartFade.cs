@@ -56,20 +56,20 @@ public class CRestartFade : MonoBehaviour
 			fishGenerateController.DestroyAllFish();
 			
 			//コインもリセット
-			GameObject[] array = GameObject.FindGameObjectsWithTag( "coin" );
-			foreach( GameObject obj in array )
+			GameObject[] coins = GameObject.FindGameObjectsWithTag( "coin" );
+			foreach( GameObject obj in coins )
 			{
 				Destroy( obj );
 			}
 			
-			GameObject[] array2 = GameObject.FindGameObjectsWithTag( "item1" );
-			foreach( GameObject obj in array2 )
+			GameObject[] item1s = GameObject.FindGameObjectsWithTag( "item1" );
+			foreach( GameObject obj in item1s )
 			{
 				Destroy( obj );
 			}
 			
-			GameObject[] array3 = GameObject.FindGameObjectsWithTag( "item2" );
-			foreach( GameObject obj in array3 )
+			GameObject[] item2s = GameObject.FindGameObjectsWithTag( "item2" );
+			foreach( GameObject obj in item2s )
 			{
 				Destroy( obj );
 			}

@@ -13,7 +13,7 @@ public class CItemController : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         statusController = GameObject.Find("GameController").GetComponent<CStatusController>();
-        itemName = new string[2];
+        itemName = new string[ItemNum];
         itemName[0] = "さかな";
         itemName[1] = "とりにく";
         addItem = new OneParamMethod[ItemNum];
